@@ -238,8 +238,8 @@ namespace BelnoTor.DvArray
                 {
                     case QuoteType.Bolean:
                         // Overall result is the AND of every appended boolean since the last
-                        // reset; SetResultDataIni resets it to false.
-                        bool result = GetResultBoolean(PropertyRst.总结果.ToString());
+                        // reset; the first append after a reset starts it from its own value.
+                        bool result = i == 0 || GetResultBoolean(PropertyRst.总结果.ToString());
                         result &= Convert.ToBoolean(DictAry[i]);
                         this.SetResultData(PropertyRst.总结果.ToString(), result);
                         List<bool> lstbool = new List<bool>();

@@ -1,0 +1,127 @@
+// Stand-in for the host program: not the platform's own code.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml;
+using BelnoTor.ToolBase;
+
+namespace BelnoTor.Host
+{
+    /// <summary>
+    /// A job: its tools in run order, created from a job file as the host creates them.
+    /// A job file is &lt;Job&gt; with one &lt;Tool Name="..." Class="full class name"&gt; per
+    /// tool, holding the &lt;Params&gt; element the tool saves its settings in.
+    /// </summary>
+    public class Job
+    {
+        public readonly Dictionary<string, DvTsBase> toolInst = new Dictionary<string, DvTsBase>();
+        public readonly List<DvTsBase> Tools = new List<DvTsBase>();
+        public string FilePath { get; private set; }
+        public TextWriter Output = TextWriter.Null;
+
+        public static Job Load(string filePath)
+        {
+            var job = new Job { FilePath = Path.GetFullPath(filePath) };
+            var doc = new XmlDocument();
+            doc.Load(job.FilePath);
+            foreach (XmlElement el in doc.DocumentElement.SelectNodes("Tool"))
+            {
+                var tool = job.Create(el.GetAttribute("Name"), el.GetAttribute("Class"));
+                tool.LoadParameters(el["Params"] ?? doc.CreateElement("Params"));
+            }
+            return job;
+        }
+
+        public DvTsBase this[string name]
+        {
+            get { return toolInst[name]; }
+        }
+
+        /// <summary>
+        /// Creates a tool and adds it to the job: ToolProperty, the shared toolInst, the job's
+        /// folder, then InitializeAddTool; its settings are loaded after this.
+        /// </summary>
+        public DvTsBase Create(string name, string className)
+        {
+            Assembly.Load("BelnoTor");
+            Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).FirstOrDefault(t => t != null);
+            if (type == null) throw new ArgumentException("No tool class " + className);
+            var pty = new ToolProperty { ToolName = name, Type = ToolType.Other };
+            var tool = (DvTsBase)Activator.CreateInstance(type, pty);
+            tool.toolInst = toolInst;
+            tool.sFilePath = Path.GetDirectoryName(FilePath) + Path.DirectorySeparatorChar;
+            toolInst[name] = tool;
+            Tools.Add(tool);
+            tool.InitializeAddTool();
+            return tool;
+        }
+
+        /// <summary>Runs every tool once per cycle, in job order, and prints them.</summary>
+        public void Run(int cycles)
+        {
+            for (int i = 1; i <= cycles; i++)
+            {
+                foreach (var tool in Tools)
+                    tool.Execute();
+                Output.WriteLine("-- cycle " + i);
+                Print();
+            }
+        }
+
+        public void Print()
+        {
+            foreach (var tool in Tools)
+            {
+                Output.WriteLine(tool.Name + ": " + tool.ShowText);
+                foreach (var result in tool.ResultDataDict)
+                    Output.WriteLine("    " + result.Key + " = " + ValueText.Of(result.Value));
+            }
+        }
+
+        /// <summary>Opens the tool's property dialog; saves the job when it returns OK.</summary>
+        public bool ShowDialog(string name)
+        {
+            bool ok = toolInst[name].ShowPropertyDlg(name);
+            if (ok) Save();
+            return ok;
+        }
+
+        /// <summary>Adds a tool of the same class as source and copies source into it.</summary>
+        public DvTsBase Copy(string source, string name)
+        {
+            var tool = Create(name, toolInst[source].GetType().FullName);
+            tool.DuplicateTool(source);
+            Save();
+            return tool;
+        }
+
+        /// <summary>Removes a tool and tells the others, which drop their links to it.</summary>
+        public void Remove(string name)
+        {
+            var tool = toolInst[name];
+            toolInst.Remove(name);
+            Tools.Remove(tool);
+            tool.Release();
+            foreach (var other in Tools)
+                other.UpdateInVarName(name);
+            Save();
+        }
+
+        public void Save()
+        {
+            var doc = new XmlDocument();
+            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
+            var root = doc.AppendChild(doc.CreateElement("Job"));
+            foreach (var tool in Tools)
+            {
+                var el = (XmlElement)root.AppendChild(doc.CreateElement("Tool"));
+                el.SetAttribute("Name", tool.Name);
+                el.SetAttribute("Class", tool.GetType().FullName);
+                tool.SaveParameters((XmlElement)el.AppendChild(doc.CreateElement("Params")));
+            }
+            doc.Save(FilePath);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the host platform's SDK (BelnoTor.ToolBase): not the platform's own code.
+namespace BelnoTor.ToolBase
+{
+    /// <summary>
+    /// Kinds of tool the host tells apart; tools look for one another by kind.
+    /// </summary>
+    public enum ToolType
+    {
+        /// <summary>Any tool no other tool looks for by kind.</summary>
+        Other
+    }
+
+    /// <summary>
+    /// What the host knows of a tool: its name and kind, and its pass flag after a run.
+    /// </summary>
+    public class ToolProperty
+    {
+        public string ToolName = "";
+        public ToolType Type;
+        public bool ToolState;
+    }
+}
