@@ -21,6 +21,12 @@ namespace BelnoTor.Host
         public string FilePath { get; private set; }
         public TextWriter Output = TextWriter.Null;
 
+        /// <summary>Kinds of the tools other tools look for by kind; every other tool is Other.</summary>
+        static readonly Dictionary<string, ToolType> Kinds = new Dictionary<string, ToolType>
+        {
+            { "BelnoTor.DvEvaluate.dvEvaluate", ToolType.EvaluateRect }
+        };
+
         public static Job Load(string filePath)
         {
             var job = new Job { FilePath = Path.GetFullPath(filePath) };
@@ -48,7 +54,8 @@ namespace BelnoTor.Host
             Assembly.Load("BelnoTor");
             Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).FirstOrDefault(t => t != null);
             if (type == null) throw new ArgumentException("No tool class " + className);
-            var pty = new ToolProperty { ToolName = name, Type = ToolType.Other };
+            ToolType kind;
+            var pty = new ToolProperty { ToolName = name, Type = Kinds.TryGetValue(className, out kind) ? kind : ToolType.Other };
             var tool = (DvTsBase)Activator.CreateInstance(type, pty);
             tool.toolInst = toolInst;
             tool.sFilePath = Path.GetDirectoryName(FilePath) + Path.DirectorySeparatorChar;

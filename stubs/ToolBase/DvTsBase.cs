@@ -2,6 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 
 namespace BelnoTor.ToolBase
@@ -11,6 +13,23 @@ namespace BelnoTor.ToolBase
     /// </summary>
     public class DvBase
     {
+        /// <summary>Error log; the host stand-in writes its logs to standard error.</summary>
+        public static void WriteLineLogErr(string msg)
+        {
+            Console.Error.WriteLine("[错误] " + msg);
+        }
+
+        /// <summary>Debug log.</summary>
+        public static void WriteLineDebug(string msg)
+        {
+            Console.Error.WriteLine("[调试] " + msg);
+        }
+
+        /// <summary>Communication log.</summary>
+        public static void WriteLineLogCom(string msg)
+        {
+            Console.Error.WriteLine("[通信] " + msg);
+        }
     }
 
     /// <summary>
@@ -39,6 +58,12 @@ namespace BelnoTor.ToolBase
         public string FormText = "";
         /// <summary>Folder of the job's files; set by the host.</summary>
         public string sFilePath = "";
+        /// <summary>The device or communication tool the tool reads from or writes to.</summary>
+        public PropertyQuote InQuote = new PropertyQuote();
+        /// <summary>The tool's main input.</summary>
+        public PropertyPath InImage = new PropertyPath();
+        /// <summary>The published results are valid.</summary>
+        public bool RstIsValid;
 
         protected DvTsBase()
         {
@@ -93,6 +118,66 @@ namespace BelnoTor.ToolBase
         {
             object value;
             return ResultDataDict.TryGetValue(name, out value) && ValueConvert.ToBool(value);
+        }
+
+        /// <summary>A result, or null when it is missing.</summary>
+        public object GetResultData(string name)
+        {
+            object value;
+            return ResultDataDict.TryGetValue(name, out value) ? value : null;
+        }
+
+        /// <summary>
+        /// A per-instance result: DetectionNumber entries keyed "[i]", each the default of the
+        /// kind (false, 0, or an empty point); SetResultData(name, i, value) sets one.
+        /// </summary>
+        public Dictionary<string, object> GenInstanceDict(QuoteType qt)
+        {
+            var dict = new Dictionary<string, object>();
+            for (int i = 0; i < DetectionNumber; i++)
+            {
+                object value;
+                switch (qt)
+                {
+                    case QuoteType.Bolean:
+                    case QuoteType.Bool:
+                    case QuoteType.布尔型:
+                        value = false;
+                        break;
+                    case QuoteType.PointF2:
+                        value = new PointF2();
+                        break;
+                    case QuoteType.PointF3:
+                    case QuoteType.XYR:
+                        value = new PointF3();
+                        break;
+                    default:
+                        value = 0f;
+                        break;
+                }
+                dict["[" + i + "]"] = value;
+            }
+            return dict;
+        }
+
+        /// <summary>
+        /// Fills a combo with tool names and selects <paramref name="context"/>, else the first.
+        /// </summary>
+        public void InitializeToolList(ComboBox cbx, string context, List<string> items)
+        {
+            cbx.Items.Clear();
+            cbx.Items.AddRange(items.ToArray());
+            int index = items.IndexOf(context);
+            cbx.SelectedIndex = index >= 0 ? index : (items.Count > 0 ? 0 : -1);
+        }
+
+        /// <summary>"[未选择]" (none), then the names of the job's tools of the kind.</summary>
+        public List<string> GenInToolList(ToolType type)
+        {
+            var list = new List<string> { PropertyQuote.NotSelected };
+            if (toolInst != null)
+                list.AddRange(toolInst.Values.Where(t => t.ToolPty.Type == type).Select(t => t.Name));
+            return list;
         }
 
         /// <summary>The host's loop hands each tool the current loop index.</summary>

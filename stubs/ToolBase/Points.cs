@@ -1,4 +1,8 @@
 // Stand-in for the host platform's SDK (BelnoTor.ToolBase): not the platform's own code.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
 namespace BelnoTor.ToolBase
 {
     /// <summary>A point.</summary>
@@ -15,7 +19,29 @@ namespace BelnoTor.ToolBase
 
         public override string ToString()
         {
-            return X + "," + Y;
+            return ToString("", ",");
+        }
+
+        public string ToString(string fmt)
+        {
+            return ToString(fmt, ",");
+        }
+
+        public string ToString(string fmt, string sep)
+        {
+            return X.ToString(fmt) + sep + Y.ToString(fmt);
+        }
+
+        /// <summary>
+        /// Reads a point from a PointF2, PointF3 or RdBase, a dictionary with X and Y (as JSON
+        /// gives), or "x,y" text; false, with p unchanged, when it cannot.
+        /// </summary>
+        public static bool TryParse(object o, ref PointF2 p)
+        {
+            float[] v = PointText.Read(o, 2);
+            if (v == null) return false;
+            p = new PointF2(v[0], v[1]);
+            return true;
         }
     }
 
@@ -35,7 +61,55 @@ namespace BelnoTor.ToolBase
 
         public override string ToString()
         {
-            return X + "," + Y + "," + R;
+            return ToString("", ",");
+        }
+
+        public string ToString(string fmt)
+        {
+            return ToString(fmt, ",");
+        }
+
+        public string ToString(string fmt, string sep)
+        {
+            return X.ToString(fmt) + sep + Y.ToString(fmt) + sep + R.ToString(fmt);
+        }
+
+        /// <summary>
+        /// Reads a point from a PointF3 or RdBase, a dictionary with X, Y and R (as JSON gives),
+        /// or "x,y,r" text; false, with p unchanged, when it cannot.
+        /// </summary>
+        public static bool TryParse(object o, ref PointF3 p)
+        {
+            float[] v = PointText.Read(o, 3);
+            if (v == null) return false;
+            p = new PointF3(v[0], v[1], v[2]);
+            return true;
+        }
+    }
+
+    internal static class PointText
+    {
+        /// <summary>The first <paramref name="count"/> coordinates X, Y, R of a point value, or null.</summary>
+        public static float[] Read(object o, int count)
+        {
+            float[] v = null;
+            if (o is PointF2) v = new[] { ((PointF2)o).X, ((PointF2)o).Y };
+            else if (o is PointF3) v = new[] { ((PointF3)o).X, ((PointF3)o).Y, ((PointF3)o).R };
+            else if (o is RdBase) v = new[] { ((RdBase)o).X, ((RdBase)o).Y, ((RdBase)o).R };
+            else if (o is IDictionary<string, object>)
+            {
+                var d = (IDictionary<string, object>)o;
+                var keys = new[] { "X", "Y", "R" }.Take(count);
+                if (keys.All(d.ContainsKey)) v = keys.Select(k => ValueConvert.ToFloat(d[k])).ToArray();
+            }
+            else if (o is string)
+            {
+                var parts = ((string)o).Split(',');
+                float f;
+                if (parts.Length == count && parts.All(s => float.TryParse(s, NumberStyles.Float, CultureInfo.CurrentCulture, out f)))
+                    v = parts.Select(s => float.Parse(s, NumberStyles.Float, CultureInfo.CurrentCulture)).ToArray();
+            }
+            return v != null && v.Length >= count ? v.Take(count).ToArray() : null;
         }
     }
 }

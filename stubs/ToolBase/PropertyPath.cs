@@ -91,6 +91,25 @@ namespace BelnoTor.ToolBase
             return ValueConvert.ToFloat(ValueObj(toolInst));
         }
 
+        public int ValueI(Dictionary<string, DvTsBase> toolInst)
+        {
+            object value = ValueObj(toolInst);
+            double d;
+            if (value is bool) return (bool)value ? 1 : 0;
+            return ValueConvert.TryDouble(value, out d) ? (int)Math.Round(d) : 0;
+        }
+
+        /// <summary>false when the value is empty or no boolean, number or "True"/"False".</summary>
+        public bool ValueB(Dictionary<string, DvTsBase> toolInst)
+        {
+            return ValueConvert.ToBool(ValueObj(toolInst));
+        }
+
+        public string ValueS(Dictionary<string, DvTsBase> toolInst)
+        {
+            return Convert.ToString(ValueObj(toolInst)) ?? "";
+        }
+
         public PropertyPath Clone()
         {
             return (PropertyPath)MemberwiseClone();

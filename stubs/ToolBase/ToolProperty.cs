@@ -7,16 +7,21 @@ namespace BelnoTor.ToolBase
     public enum ToolType
     {
         /// <summary>Any tool no other tool looks for by kind.</summary>
-        Other
+        Other,
+        /// <summary>Evaluation tools (dvEvaluate).</summary>
+        EvaluateRect
     }
 
     /// <summary>
-    /// What the host knows of a tool: its name and kind, and its pass flag after a run.
+    /// What the host knows of a tool: its name and kind, the task (工序) it belongs to, the name
+    /// a user gave it, and its pass flag after a run.
     /// </summary>
     public class ToolProperty
     {
         public string ToolName = "";
         public ToolType Type;
+        public int TskNo;
+        public string UsName = "";
         public bool ToolState;
     }
 }
