@@ -233,6 +233,8 @@ namespace BelnoTor.DvEvaText
             }
             // DetectionNumber is saved after the item elements but is read before them on load.
             xEl.SetAttribute("DetectionNumber", DetectionNumber.ToString());
+            xEl.SetAttribute("Ok", Ok);
+            xEl.SetAttribute("Ng", Ng);
         }
 
         /// <summary>
@@ -246,6 +248,8 @@ namespace BelnoTor.DvEvaText
                 if (toolInst[sltName] is dvEvaText tCfg)
                 {
                     DetectionNumber = tCfg.DetectionNumber;
+                    Ok = tCfg.Ok;
+                    Ng = tCfg.Ng;
                     TxtList = new List<EvaTxtBase>();
                     foreach (EvaTxtBase item in tCfg.TxtList)
                     {
@@ -275,6 +279,14 @@ namespace BelnoTor.DvEvaText
                 if (xNode.Attributes[j].Name == "DetectionNumber")
                 {
                     DetectionNumber = Convert.ToInt32(xNode.Attributes[j].Value);
+                }
+                else if (xNode.Attributes[j].Name == "Ok")
+                {
+                    Ok = xNode.Attributes[j].Value;
+                }
+                else if (xNode.Attributes[j].Name == "Ng")
+                {
+                    Ng = xNode.Attributes[j].Value;
                 }
             }
             foreach (XmlNode item in xNode.ChildNodes)

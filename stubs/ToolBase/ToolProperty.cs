@@ -23,5 +23,12 @@ namespace BelnoTor.ToolBase
         public int TskNo;
         public string UsName = "";
         public bool ToolState;
+
+        /// <summary>Kinds by the names some tools compare Type with.</summary>
+        public static class TypeName
+        {
+            /// <summary>Evaluation tools, the same kind as ToolType.EvaluateRect.</summary>
+            public const ToolType 计算评价 = ToolType.EvaluateRect;
+        }
     }
 }
