@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
-using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using BelnoTor.ToolBase;
@@ -174,21 +172,17 @@ namespace BelnoTor.DvCalculator
                 // Input variables must be recomputed before substitution, so the text gets the
                 // current values of the other tools rather than those from the previous run.
                 GetInVar();
-                // Placeholders are matched as Description followed by the entry's index in
-                // TxtDict, so reordering or removing entries changes which token each one
-                // fills. All tokens are replaced in one pass that tries the longest first, so
-                // "x1" is not replaced inside "x10" and an inserted value is not searched again.
-                var values = new Dictionary<string, string>();
-                for (int j = TxtDict.Count - 1; j >= 0; j--)
+                for (int i = 0; i < ASNRst.Count; i++)
                 {
-                    values[TxtDict[j].Description + j.ToString()] = TxtDict[j].Value;
-                }
-                if (values.Count > 0)
-                {
-                    var tokens = new Regex(string.Join("|", values.Keys.OrderByDescending(k => k.Length).Select(Regex.Escape)));
-                    for (int i = 0; i < ASNRst.Count; i++)
+                    for (int j = TxtDict.Count - 1; j >= 0; j--)
                     {
-                        ASNRst[i].CurTxt = tokens.Replace(ASNRst[i].CurTxt, m => values[m.Value]);
+                        // Placeholders are matched as Description followed by the entry's index in
+                        // TxtDict, so reordering or removing entries changes which token each one
+                        // fills. Replacement runs from the last entry back, so a long token such as
+                        // "x10" is replaced before "x1" could match inside it.
+                        ASNRst[i].CurTxt = ASNRst[i].CurTxt.Replace(
+                                        TxtDict[j].Description + j.ToString(),
+                                        TxtDict[j].Value);
                     }
                 }
             }
