@@ -89,18 +89,18 @@ namespace BelnoTor.DvGenTextII
                     break;
 
                 case QuoteType.二维点位:
-                    PointF2 ptf2;
+                    PointF2 ptf2 = default(PointF2);
                     // If the referenced value cannot be parsed as a point, nothing is written for
                     // this entry, not even the head or tail.
-                    if (PointF2.TryParse(sd.QtData.ValueObj(toolInst), out ptf2))
+                    if (PointF2.TryParse(sd.QtData.ValueObj(toolInst), ref ptf2))
                     {
                         tt += (IsUseHead ? CmdHead : "") + CmdSeparator + ptf2.ToString(sd.sFormat, CmdSeparator) + CmdSeparator + (IsUseTail ? CmdTail : "") + UtSeparator;
                     }
                     break;
 
                 case QuoteType.三维点位:
-                    PointF3 ptf3;
-                    if (PointF3.TryParse(sd.QtData.ValueObj(toolInst), out ptf3))
+                    PointF3 ptf3 = default(PointF3);
+                    if (PointF3.TryParse(sd.QtData.ValueObj(toolInst), ref ptf3))
                     {
                         tt += (IsUseHead ? CmdHead : "") + CmdSeparator + ptf3.ToString(sd.sFormat, CmdSeparator) + CmdSeparator + (IsUseTail ? CmdTail : "") + UtSeparator;
                     }

@@ -48,18 +48,19 @@ namespace BelnoTor.DvGenTextII
             chkUseUtTail.Checked = dvTool.IsUseTail;
             //数据选择及设定
             var isEmpty = dvTool.TxtBs.QtData.IsEmpty
-                            && (dvTool.TxtBs.QType == QuoteType.Cycle
-                            || dvTool.TxtBs.QType == QuoteType.Constant
-                            || dvTool.TxtBs.QType == QuoteType.Value
-                            || dvTool.TxtBs.QType == QuoteType.String);
+                            && (dvTool.TxtBs.QType == QuoteType.单数值
+                            || dvTool.TxtBs.QType == QuoteType.包装器数值
+                            || dvTool.TxtBs.QType == QuoteType.角度);
 
             tbxShowName.Text = dvTool.TxtBs.QtData.ToString();
             tbxSelectedValue.Text = dvTool.TxtBs.Value.ToString();
-            // The value box is editable only while nothing is referenced and the type is Cycle,
-            // Constant, Value or String; otherwise it just shows the referenced value.
+            // The value box is editable only while nothing is referenced and the type is read as a
+            // single number; otherwise it just shows the referenced value.
             tbxSelectedValue.ReadOnly = !isEmpty;
             // sFormat is stored as "f" plus a digit count, so "f3" shows here as "3".
             tbxDeciPlaces.Text = dvTool.TxtBs.sFormat.TrimStart(new char[]{'f'});
+            tbxOK.Text = dvTool.TxtBs.OK;
+            tbxNG.Text = dvTool.TxtBs.NG;
             // 按列表中选择条目更新界面
             UpdateTbxByListSelectedIndex();
         }
@@ -154,6 +155,8 @@ namespace BelnoTor.DvGenTextII
                     dvTool.TxtBs.Value = tbxSelectedValue.Text;
                 else if (float.TryParse(tbxSelectedValue.Text, out float value))
                     dvTool.TxtBs.Value = tbxSelectedValue.Text;
+                // Execute reads the constant from the quote.
+                dvTool.TxtBs.QtData.Value = dvTool.TxtBs.Value;
             }
 
             if (tbxDeciPlaces.Text != null)
@@ -175,12 +178,12 @@ namespace BelnoTor.DvGenTextII
             // Value settings and decimal places stay disabled while the list is empty.
             bool isSel = lvwContext.IsNotEmpty;
             gpxValueCfg.Enabled = isSel;
+            btnSetVar.Enabled = isSel;
             tbxDeciPlaces.Enabled = isSel;
             bool isEmpty = dvTool.TxtBs.QtData.IsEmpty
-                            && (dvTool.TxtBs.QType == QuoteType.Cycle
-                            || dvTool.TxtBs.QType == QuoteType.Constant
-                            || dvTool.TxtBs.QType == QuoteType.Value
-                            || dvTool.TxtBs.QType == QuoteType.String);
+                            && (dvTool.TxtBs.QType == QuoteType.单数值
+                            || dvTool.TxtBs.QType == QuoteType.包装器数值
+                            || dvTool.TxtBs.QType == QuoteType.角度);
 
             tbxShowName.Text = dvTool.TxtBs.QtData.ToString();
             tbxSelectedValue.Text = dvTool.TxtBs.Value.ToString();
@@ -208,16 +211,17 @@ namespace BelnoTor.DvGenTextII
             // This cast assumes the order of QTypeName matches the QuoteType values.
             eQType = (QuoteType)cbxQuoteType.SelectedIndex;
             // 只有包括这些类型的才能设置
-            bool enabled = eQType == QuoteType.Value
-                        || eQType == QuoteType.Constant
-                        || eQType == QuoteType.Index
-                        || eQType == QuoteType.Flag
-                        || eQType == QuoteType.X
-                        || eQType == QuoteType.Y
-                        || eQType == QuoteType.CycX
-                        || eQType == QuoteType.CycY
-                        || eQType == QuoteType.Angle
-                        || eQType == QuoteType.Result;
+            bool enabled = eQType == QuoteType.单数值
+                        || eQType == QuoteType.包装器数值
+                        || eQType == QuoteType.角度
+                        || eQType == QuoteType.二维点位
+                        || eQType == QuoteType.三维点位
+                        || eQType == QuoteType.类型
+                        || eQType == QuoteType.一维数组
+                        || eQType == QuoteType.二维数组
+                        || eQType == QuoteType.三维数组
+                        || eQType == QuoteType.类型组
+                        || eQType == QuoteType.字符串数组;
             btnSetType.Enabled = enabled;
         }
 

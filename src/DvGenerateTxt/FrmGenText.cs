@@ -154,10 +154,10 @@ namespace BelnoTor.DvGenerateTxt
             {
                 bool ispty = dvTool.TxtDict[NoCur].QtData.IsEmpty;
                 var qType = dvTool.TxtDict[NoCur].QType;
-                // The value box is editable only when no reference is set and the type is boolean,
-                // int, double or float.
-                ispty &= qType.Equals(QuoteType.boolean) || qType.Equals(QuoteType.int_int)
-                    || qType.Equals(QuoteType.double_double) || qType.Equals(QuoteType.float_float);
+                // The value box is editable only when no reference is set and the type is a pass
+                // flag, an int or a float.
+                ispty &= qType.Equals(QuoteType.ValPass) || qType.Equals(QuoteType.SingleInt)
+                    || qType.Equals(QuoteType.ValueFloat) || qType.Equals(QuoteType.SingleFloat);
                 tbxShowName.Text = dvTool.TxtDict[NoCur].QtData.ToString();
                 tbxSelectedValue.Text = dvTool.TxtDict[NoCur].Value.ToString();
                 tbxSelectedValue.ReadOnly = !ispty;
@@ -168,7 +168,7 @@ namespace BelnoTor.DvGenerateTxt
                 chkUseRate.Checked = dvTool.TxtDict[NoCur].IsUseRate;
                 tbxRate.Enabled = chkUseRate.Checked;
                 tbxOffset.Enabled = chkUseRate.Checked;
-                this.pnlBOOL.Enabled = dvTool.TxtDict[NoCur].QType == QuoteType.boolean;
+                this.pnlBOOL.Enabled = dvTool.TxtDict[NoCur].QType == QuoteType.ValPass || dvTool.TxtDict[NoCur].QType == QuoteType.ValuesBool;
                 tbxOK.Text = dvTool.TxtDict[NoCur].OK.ToString();
                 tbxNG.Text = dvTool.TxtDict[NoCur].NG.ToString();
                 tbxHead.Text = dvTool.TxtDict[NoCur].Head.ToString();

@@ -432,6 +432,9 @@ namespace BelnoTor.DvGenerateTxt
                             case "InstTxtX":
                                 sd.QtData.InstanceTxt = subNode.Attributes[i].Value;
                                 break;
+                            case "IsForLoop":
+                                sd.QtData.IsForLoop = Convert.ToBoolean(subNode.Attributes[i].Value);
+                                break;
                             case "Value":
                                 sd.Value = subNode.Attributes[i].Value;
                                 sd.QtData.Value = sd.Value;
@@ -496,6 +499,7 @@ namespace BelnoTor.DvGenerateTxt
                 xEle.SetAttribute("TlNameX", sd.QtData.ToolName);
                 xEle.SetAttribute("RstNameX", sd.QtData.ResultName);
                 xEle.SetAttribute("InstTxtX", sd.QtData.InstanceTxt);
+                xEle.SetAttribute("IsForLoop", sd.QtData.IsForLoop.ToString());
                 xEle.SetAttribute("Value", sd.Value.ToString());
                 xEle.SetAttribute("address", sd.address.ToString());
                 xEle.SetAttribute("Rate", sd.Rate.ToString());

@@ -180,6 +180,22 @@ namespace BelnoTor.ToolBase
             return list;
         }
 
+        /// <summary>"[未选择]" (none), then the names of the job's protocol tools (DvPtBase).</summary>
+        public List<string> GenInPTLList()
+        {
+            var list = new List<string> { PropertyQuote.NotSelected };
+            if (toolInst != null)
+                list.AddRange(toolInst.Values.OfType<DvPtBase>().Select(t => t.Name));
+            return list;
+        }
+
+        /// <summary>Index of <paramref name="name"/> in the items, else 0, or -1 when there are none.</summary>
+        public int GetDeviceIndex(List<string> items, string name)
+        {
+            int index = items.IndexOf(name);
+            return index >= 0 ? index : (items.Count > 0 ? 0 : -1);
+        }
+
         /// <summary>The host's loop hands each tool the current loop index.</summary>
         public virtual void SetRoiInstanceIndex(int index)
         {
