@@ -169,6 +169,7 @@ namespace BelnoTor.DspJoint
                 {
                     ListJoint[i] = new DspData();
                 }
+                SetResultData(PropertyRst.拼接状态.ToString(), GenInstanceDict(QuoteType.布尔型) as Dictionary<string, object>);
             }
 
             // Indices of 0, negative, or above DetectionNumber are ignored; the list is still
@@ -312,9 +313,17 @@ namespace BelnoTor.DspJoint
 
         public override void UpdateInVarName(string RmName)
         {
-            if (InQuote.ToolName.Equals(RmName))
+            if (PtyIndex.ToolName.Equals(RmName))
             {
-                InQuote.Initialize();
+                PtyIndex.Initialize();
+            }
+            if (PtyState.ToolName.Equals(RmName))
+            {
+                PtyState.Initialize();
+            }
+            if (PtyText.ToolName.Equals(RmName))
+            {
+                PtyText.Initialize();
             }
         }
 

@@ -67,9 +67,10 @@ namespace BelnoTor.DvReloadCfg
                 // BeginInvoke runs the handlers on a thread-pool thread, so Execute does not wait
                 // for the reload and the measured time excludes it.
                 ReloadCfgNotify?.BeginInvoke(null, new ReloadCfgArgs(this.cfgName), null, null);
+                this.ToolPty.ToolState = true;
             }
 
-            // Records the ToolState value as it stands after Execute sets it at the start.
+            // True when a reload was requested, false when the name was empty.
             SetResultData(PropertyRst.判定值.ToString(), ToolPty.ToolState);
             this.swh.Stop();
             EspTime = this.swh.ElapsedMilliseconds;

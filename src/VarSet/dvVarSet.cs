@@ -66,7 +66,7 @@ namespace BelnoTor.VarSet
                     // Each case replaces the target entry with a value converted to the chosen
                     // type, so the target's stored type follows _Qtype.
                     case QuoteType.双精度浮点数:
-                        toolInst[InImage.ToolName].ResultDataDict[InImage.ResultName] = ptyValue.ValueB(toolInst);
+                        toolInst[InImage.ToolName].ResultDataDict[InImage.ResultName] = (double)ptyValue.ValueF(toolInst);
                         break;
                     case QuoteType.单精度浮点数:
                         toolInst[InImage.ToolName].ResultDataDict[InImage.ResultName] = ptyValue.ValueF(toolInst);

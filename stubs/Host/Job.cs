@@ -1,10 +1,12 @@
 // Stand-in for the host program: not the platform's own code.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
+using BelnoTor.DvReloadCfg;
 using BelnoTor.ToolBase;
 
 namespace BelnoTor.Host
@@ -20,6 +22,8 @@ namespace BelnoTor.Host
         public readonly List<DvTsBase> Tools = new List<DvTsBase>();
         public string FilePath { get; private set; }
         public TextWriter Output = TextWriter.Null;
+        /// <summary>Configurations the job's dvReloadCfg tools asked for, in the order asked.</summary>
+        readonly BlockingCollection<string> reloads = new BlockingCollection<string>();
 
         /// <summary>Kinds of the tools other tools look for by kind; every other tool is Other.</summary>
         static readonly Dictionary<string, ToolType> Kinds = new Dictionary<string, ToolType>
@@ -61,20 +65,57 @@ namespace BelnoTor.Host
             tool.sFilePath = Path.GetDirectoryName(FilePath) + Path.DirectorySeparatorChar;
             toolInst[name] = tool;
             Tools.Add(tool);
+            // dvReloadCfg raises its request with BeginInvoke, which takes one handler only.
+            var reload = tool as dvReloadCfg;
+            if (reload != null) reload.ReloadCfgNotify += (sender, e) => reloads.Add(e.CfgName);
             tool.InitializeAddTool();
             return tool;
         }
 
-        /// <summary>Runs every tool once per cycle, in job order, and prints them.</summary>
-        public void Run(int cycles)
+        /// <summary>
+        /// Runs every tool once per cycle, in job order, and prints them. After a cycle in which
+        /// a configuration was asked for, the job file of that name goes on running; returns the
+        /// job running at the end.
+        /// </summary>
+        public Job Run(int cycles)
         {
+            var job = this;
             for (int i = 1; i <= cycles; i++)
             {
-                foreach (var tool in Tools)
+                foreach (var tool in job.Tools)
                     tool.Execute();
-                Output.WriteLine("-- cycle " + i);
-                Print();
+                job.Output.WriteLine("-- cycle " + i);
+                job.Print();
+                job = job.LoadAskedConfiguration() ?? job;
             }
+            return job;
+        }
+
+        /// <summary>
+        /// The job file named like the last configuration asked for this cycle, in this job's
+        /// folder, loaded; null when none was asked for or it has no job file. A dvReloadCfg
+        /// that published a name this cycle has asked, on a thread-pool thread: its request is
+        /// awaited here, on the job's thread.
+        /// </summary>
+        Job LoadAskedConfiguration()
+        {
+            string name = null, taken;
+            int asked = Tools.OfType<dvReloadCfg>().Count(t => !string.IsNullOrEmpty(
+                t.GetResultData(dvReloadCfg.PropertyRst.重载配置名.ToString()) as string));
+            for (int i = 0; i < asked; i++)
+                if (reloads.TryTake(out taken, TimeSpan.FromSeconds(10))) name = taken;
+            while (reloads.TryTake(out taken)) name = taken;
+            if (string.IsNullOrEmpty(name)) return null;
+            string path = Path.Combine(Path.GetDirectoryName(FilePath), name + ".xml");
+            if (!File.Exists(path))
+            {
+                Output.WriteLine("-- reload configuration " + name + ": no job file " + path);
+                return null;
+            }
+            Output.WriteLine("-- reload configuration " + name + ": " + path);
+            var job = Load(path);
+            job.Output = Output;
+            return job;
         }
 
         public void Print()

@@ -23,7 +23,7 @@ namespace BelnoTor.Host
             int cycles = 1, at = 1;
             if (args.Length > 1 && int.TryParse(args[1], out cycles)) at = 2;
             else cycles = 1;
-            job.Run(cycles);
+            job = job.Run(cycles);
             if (args.Length <= at) return 0;
             switch (args[at])
             {
