@@ -265,6 +265,7 @@ namespace BelnoTor.DvPutStack
         {
             StackLst.Clear();
             StackDict.Clear();
+            SetResultData(PropertyRst.栈名数组.ToString(), GenStackNames());
         }
 
         private void SetResultOutIni()
@@ -296,10 +297,10 @@ namespace BelnoTor.DvPutStack
                     {
                         foreach (object o in StackDict[stackName].Values)
                         {
-                            // Each stored value must be a boxed float, or this cast throws.
+                            // Each value is published as it was read from its item's source.
                             // Outputs are numbered by the order in which the popped dictionary
                             // yields its values, not by key.
-                            SetResult(i++, (float)o);
+                            SetResult(i++, o);
                         }
                         //为显示部分提供数据
                         SetResultData((PropertyRst.出栈数据).ToString(), StackDict[stackName]);
@@ -324,7 +325,7 @@ namespace BelnoTor.DvPutStack
                     {
                         foreach (object o in StackLst[0].Values)
                         {
-                            SetResult(i++, (float)o);
+                            SetResult(i++, o);
                         }
                         //为显示部分提供数据
                         SetResultData(PropertyRst.出栈数据.ToString(), StackLst[0]);
@@ -341,6 +342,7 @@ namespace BelnoTor.DvPutStack
                         SetResultData(PropertyRst.出栈名称.ToString(), EmptyStackId);
                     }
                 }
+                SetResultData(PropertyRst.栈名数组.ToString(), GenStackNames());
             }
             // The base call runs outside the lock, after the stack has been updated.
             base.CommonMethods(t);
@@ -353,6 +355,7 @@ namespace BelnoTor.DvPutStack
         {
             SetResultData(PropertyRst.判定值.ToString(), true);
             SetResultData(PropertyRst.出栈名称.ToString(), EmptyStackId);
+            SetResultData(PropertyRst.栈名数组.ToString(), GenStackNames());
             SetResultOutIni();
         }
 
@@ -429,6 +432,7 @@ namespace BelnoTor.DvPutStack
                     // first-in, first-out.
                     StackLst.Add(dict);
                 }
+                SetResultData(PropertyRst.栈名数组.ToString(), GenStackNames());
             }           
 
             ToolPty.ToolState = true;
@@ -466,6 +470,7 @@ namespace BelnoTor.DvPutStack
         public override void SaveParameters(XmlElement xEl)
         {
             xEl.SetAttribute("StackNumber", this.StackNumber.ToString());
+            xEl.SetAttribute("isByStackID", this.isByStackID.ToString());
             xEl.SetAttribute("TlName", this.InImage.ToolName);
             xEl.SetAttribute("RstName", this.InImage.ResultName);
             xEl.SetAttribute("InstTxt", this.InImage.InstanceTxt);
@@ -486,6 +491,9 @@ namespace BelnoTor.DvPutStack
                 {
                     case "StackNumber":
                         this.StackNumber = Convert.ToInt32(xNode.Attributes[i].Value);
+                        break;
+                    case "isByStackID":
+                        this.isByStackID = Convert.ToBoolean(xNode.Attributes[i].Value);
                         break;
                     case "TlName":
                         this.InImage.ToolName = xNode.Attributes[i].Value;

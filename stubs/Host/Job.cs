@@ -24,7 +24,8 @@ namespace BelnoTor.Host
         /// <summary>Kinds of the tools other tools look for by kind; every other tool is Other.</summary>
         static readonly Dictionary<string, ToolType> Kinds = new Dictionary<string, ToolType>
         {
-            { "BelnoTor.DvEvaluate.dvEvaluate", ToolType.EvaluateRect }
+            { "BelnoTor.DvEvaluate.dvEvaluate", ToolType.EvaluateRect },
+            { "BelnoTor.DvPutStack.dvStack", ToolType.PutStack }
         };
 
         public static Job Load(string filePath)

@@ -49,6 +49,8 @@ namespace BelnoTor.ToolBase
         public int DetectionNumber;
         /// <summary>Index of the first per-item name in the tool's result names.</summary>
         public int InitialValue;
+        /// <summary>Number of items found by the last run.</summary>
+        public int FoundNumber;
         /// <summary>Current loop index.</summary>
         public int InstIdx;
         /// <summary>Milliseconds the last run took.</summary>
@@ -125,6 +127,26 @@ namespace BelnoTor.ToolBase
         {
             object value;
             return ResultDataDict.TryGetValue(name, out value) ? value : null;
+        }
+
+        /// <summary>A result as text; "" when it is missing.</summary>
+        public string GetResultString(string name)
+        {
+            return Convert.ToString(GetResultData(name)) ?? "";
+        }
+
+        /// <summary>Names of the published results, in the order they were first set.</summary>
+        public string[] ResultNames
+        {
+            get { return ResultDataDict.Keys.ToArray(); }
+        }
+
+        /// <summary>
+        /// A call one tool makes on another (a pop tool asks its push tool for a record); each
+        /// tool gives it its own meaning. The base does nothing.
+        /// </summary>
+        public virtual void CommonMethods(object t)
+        {
         }
 
         /// <summary>

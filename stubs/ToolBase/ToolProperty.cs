@@ -9,7 +9,11 @@ namespace BelnoTor.ToolBase
         /// <summary>Any tool no other tool looks for by kind.</summary>
         Other,
         /// <summary>Evaluation tools (dvEvaluate).</summary>
-        EvaluateRect
+        EvaluateRect,
+        /// <summary>Push-stack tools (dvStack), which pop tools (dvOutStack) read from.</summary>
+        PutStack,
+        /// <summary>The same kind as PutStack, by the name dvOutStack compares with.</summary>
+        入栈 = PutStack
     }
 
     /// <summary>
