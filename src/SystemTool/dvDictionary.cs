@@ -53,6 +53,7 @@ namespace BelnoTor.SystemTool
 
             SetResultData(PropertyRst.判定值.ToString(), false);
             SetResultData(PropertyRst.数值个数.ToString(), DetectionNumber);
+            SetResultData(PropertyRst.选中数据.ToString(), null);
 
             // The empty array matches the element type Execute later publishes, so consumers see a
             // consistent array type before the first run.
@@ -142,6 +143,10 @@ namespace BelnoTor.SystemTool
                     }
                     SetResultData(PropertyRst.数据数组.ToString(), ptLi.ToArray());
                     SetResultData(PropertyRst.选中数据.ToString(), (PointF2)DictAry[CurID]);
+                    break;
+                case QuoteType.String:
+                    SetResultData(PropertyRst.数据数组.ToString(), DictAry.Values.Cast<string>().ToArray());
+                    SetResultData(PropertyRst.选中数据.ToString(), (string)DictAry[CurID]);
                     break;
                 default:
                     SetResultData(PropertyRst.数据数组.ToString(), DictAry.Values.ToArray());

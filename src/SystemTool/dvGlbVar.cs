@@ -224,9 +224,9 @@ namespace BelnoTor.SystemTool
         internal void GenVarFromJson()
         {
             // JavaScriptSerializer hands back JSON objects as Dictionary<string, object>, arrays
-            // as object[] and numbers as int or decimal. Each stored value is rebuilt here into
-            // the runtime type its prefix stands for. Only each entry's Value is replaced, so the
-            // key collection is not changed while it is being enumerated.
+            // as object[] (ArrayList under Mono) and numbers as int or decimal. Each stored value
+            // is rebuilt here into the runtime type its prefix stands for. Only each entry's Value
+            // is replaced, so the key collection is not changed while it is being enumerated.
             foreach (string sKey in DictVar.Keys)
             {
                 if(sKey.StartsWith("F2"))
@@ -260,7 +260,7 @@ namespace BelnoTor.SystemTool
                 }
                 if (sKey.StartsWith("AB"))
                 {
-                    object[] items = (object[])DictVar[sKey].Value;
+                    object[] items = ((System.Collections.IEnumerable)DictVar[sKey].Value).Cast<object>().ToArray();
                     int iCount = items.Length;
                     bool[] B = new bool[iCount];
                     for (int i = 0; i < iCount; i++)
