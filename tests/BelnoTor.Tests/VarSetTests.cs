@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using BelnoTor.ToolBase;
 using BelnoTor.VarDefine;
@@ -6,24 +7,6 @@ using Xunit;
 
 namespace BelnoTor.Tests
 {
-    /// <summary>A variable that, like dvGlbVar, also publishes a point's X and Y when it is set.</summary>
-    public class PointVar : dvVarDefine
-    {
-        public PointVar(ToolProperty tPy) : base(tPy)
-        {
-        }
-
-        public override void SetResultData(string name, object value)
-        {
-            base.SetResultData(name, value);
-            if (value is PointF2)
-            {
-                base.SetResultData(name + "X", ((PointF2)value).X);
-                base.SetResultData(name + "Y", ((PointF2)value).Y);
-            }
-        }
-    }
-
     public class VarSetTests
     {
         const string VarDefine = "BelnoTor.VarDefine.dvVarDefine";
@@ -36,20 +19,23 @@ namespace BelnoTor.Tests
         [Fact]
         public void Run_writes_the_source_into_the_variable()
         {
+            string dir = Jobs.NewFolder();
+            File.WriteAllText(Path.Combine(dir, "Gvar1Var.jsn"), "{\"F20\":{\"Name\":\"F20\",\"Describe\":\"\",\"Value\":{\"X\":0,\"Y\":0}}}");
             var job = Jobs.Load(Jobs.Measure("Calc1", "结果", "12", "点", "3,4") + Jobs.Tool("Var1", VarDefine, "") +
-                Jobs.Tool("Gvar1", "BelnoTor.Tests.PointVar", "") +
+                Jobs.Tool("Gvar1", "BelnoTor.SystemTool.dvGlbVar", "") +
                 Set("Set1", "Var1", QuoteType.Int, "TlName=\"Calc1\" RstName=\"结果\"") +
-                Set("Set2", "Gvar1", QuoteType.二维点, "TlName=\"Calc1\" RstName=\"点\""));
+                Set("Set2", "Gvar1", QuoteType.二维点, "TlName=\"Calc1\" RstName=\"点\"").Replace("RstNameIn=\"变量\"", "RstNameIn=\"F20\""), dir);
             Assert.Equal("变量：False", job["Var1"].ShowText);
             job.Run(1);
             Assert.Equal(12, job["Var1"].ResultDataDict["变量"]);
             Assert.Equal("变量：12", job["Var1"].ShowText);
             Assert.Equal("变量赋值：12", job["Set1"].ShowText);
             Assert.Equal(true, job["Set1"].ResultDataDict["判定值"]);
-            // A point goes through the target's SetResultData.
-            Assert.Equal(new PointF2(3, 4), job["Gvar1"].ResultDataDict["变量"]);
-            Assert.Equal(3f, job["Gvar1"].ResultDataDict["变量X"]);
-            Assert.Equal(4f, job["Gvar1"].ResultDataDict["变量Y"]);
+            // A point goes through the target's SetResultData, so the global variable also
+            // publishes its X and Y.
+            Assert.Equal(new PointF2(3, 4), job["Gvar1"].ResultDataDict["F20"]);
+            Assert.Equal(3f, job["Gvar1"].ResultDataDict["F20X"]);
+            Assert.Equal(4f, job["Gvar1"].ResultDataDict["F20Y"]);
         }
 
         [Fact]
