@@ -180,6 +180,7 @@ namespace BelnoTor.LightControl
         public override void ReadAllParam()
         {
             List<byte> data = new List<byte>();
+            currentCommandEnum = hegCommandEnum.读取参数;
             AddReadAllParamCommand(ref data);
             SendCommand(data);
         }
@@ -188,9 +189,10 @@ namespace BelnoTor.LightControl
         /// </summary>
         public override void CloseAllChannel()
         {
-            // Passing 0 becomes wire channel 1 in SetAllLightMode, so this turns off the first
-            // channel only, not every channel.
-            CloseChannel(0);
+            // Wire channel 0 addresses every channel (SetAllLightMode would add 1 to it).
+            List<byte> cmdData = new List<byte>();
+            AddSetTriggerModeCommand((byte)hegCommandEnum.所有通道, false, ref cmdData);
+            SendCommand(cmdData);
         }
         /// <summary>
         /// 初始化光源 根据参数配置 

@@ -320,8 +320,8 @@ namespace BelnoTor.LightControl
         public void InitPath(string lightPath)
         {
             // Changes only where the controllers save; the manager's own _FilePath stays the same.
-            this.StrobeLightControl.InitPath(lightPath);
-            this.CommonLightControl.InitPath(lightPath);
+            this.StrobeLightControl.InitPath(lightPath + "\\StrobeLight" + FixName + ".xml");
+            this.CommonLightControl.InitPath(lightPath + "\\CommonLight" + FixName + ".xml");
         }
     }
 }

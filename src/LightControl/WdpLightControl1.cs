@@ -6,9 +6,6 @@ namespace BelnoTor.LightControl
     {
         public WdpLightControl1(string serialPath, string lightpath) : base(serialPath, lightpath)
         {
-            // Every channel starts at 60, the value InitParam copies into iLightNum and
-            // SetSoftTrigger restores.
-            iAllLightMaxValue = 60;
             iAllLight = 1;
         }
         #region 通讯协议
@@ -42,6 +39,9 @@ namespace BelnoTor.LightControl
         #region 初始化
         protected override void InitParam()
         {
+            // Every channel starts at 60, which SetSoftTrigger also restores. Set here, not in the
+            // constructor: the base constructor runs InitParam before the constructor body.
+            iAllLightMaxValue = 60;
             base.InitParam();
             for (int i = 0, len = iChannelCount; i < len; i++)
             {
@@ -71,6 +71,18 @@ namespace BelnoTor.LightControl
             System.Threading.Thread.Sleep(50);
 
             SetAllLightMode(channelID, true);
+        }
+
+        /// <summary>
+        /// 关闭所有通道光源: the mode frame carries the channel, so each channel is closed in turn.
+        /// </summary>
+        public override void CloseAllChannel()
+        {
+            for (byte i = 0; i < iChannelCount; i++)
+            {
+                CloseChannel(i);
+                System.Threading.Thread.Sleep(delaytime);
+            }
         }
 
         public override void SetHardTrigger(byte channelID)

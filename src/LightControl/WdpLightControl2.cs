@@ -129,6 +129,7 @@ namespace BelnoTor.LightControl
         public override void ReadAllParam()
         {
             List<Byte> data = new List<Byte>();
+            this.currentCommandEnum = wdp2CommandEnum.读取参数;
             this.AddReadAllParamCommand(ref data);
             this.SendCommand(data);
         }

@@ -133,7 +133,7 @@ namespace BelnoTor.LightControl
 
             try
             {
-                if (vEndType == ReceiveEndType.结束符)
+                if (vEndType == ReceiveEndType.依据回车符)
                 {
                     // ReadTo consumes the "\r" but does not return it in the string.
                     RS2ReceiveData = sp.ReadTo("\r");
@@ -195,8 +195,8 @@ namespace BelnoTor.LightControl
         /// </summary>
         public void ShowComParameterDlg(string text)
         {
-            ucSerialPort ucsp = new ucSerialPort(this);
             Name = text;  
+            ucSerialPort ucsp = new ucSerialPort(this);
             ucsp.ShowDialog();                        
         }
 
@@ -298,7 +298,7 @@ namespace BelnoTor.LightControl
             // files.
             if (root.CanEdit)
             {
-                XPathNodeIterator iter = root.Select("/SerialPorts/vEndType");
+                XPathNodeIterator iter = root.Select("/SerialPorts/vEndType | /SerialPorts/ReceivedBytesThreshold");
                 iter.MoveNext();
                 if (iter.Current.Name == "vEndType")
                 {

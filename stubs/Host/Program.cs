@@ -4,9 +4,11 @@ using System;
 namespace BelnoTor.Host
 {
     /// <summary>
-    /// Host.exe JOB.xml [cycles] [--dialog NAME | --copy SOURCE NEW | --remove NAME]
+    /// Host.exe JOB.xml [cycles] [--dialog NAME | --copy SOURCE NEW | --remove NAME | --light DIR PREFIX]
     /// Loads the job, runs it (1 cycle by default), then opens a tool's property dialog, copies
     /// a tool or removes one, saving the job file after a change, and prints every tool.
+    /// --light brings up a camera's lights (settings in DIR, files named with PREFIX), opens their
+    /// dialog, then closes them.
     /// </summary>
     public static class Program
     {
@@ -15,7 +17,7 @@ namespace BelnoTor.Host
         {
             if (args.Length == 0)
             {
-                Console.Error.WriteLine("Host.exe JOB.xml [cycles] [--dialog NAME | --copy SOURCE NEW | --remove NAME]");
+                Console.Error.WriteLine("Host.exe JOB.xml [cycles] [--dialog NAME | --copy SOURCE NEW | --remove NAME | --light DIR PREFIX]");
                 return 2;
             }
             var job = Job.Load(args[0]);
@@ -27,6 +29,11 @@ namespace BelnoTor.Host
             if (args.Length <= at) return 0;
             switch (args[at])
             {
+                case "--light":
+                    var lights = new BelnoTor.LightControl.LightControlManager(args[at + 1], args[at + 2]);
+                    Console.WriteLine("light dialog: " + (lights.ShowFormDlg() ? "OK" : "cancelled"));
+                    lights.CloseLightSoure();
+                    break;
                 case "--dialog":
                     Console.WriteLine(args[at + 1] + " dialog: " + (job.ShowDialog(args[at + 1]) ? "OK, saved" : "cancelled"));
                     break;
