@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Xml;
 using System.Xml.XPath;
+using BelnoTor.ToolBase;
 
 namespace BelnoTor.LightControl
 {
@@ -129,6 +130,7 @@ namespace BelnoTor.LightControl
         public override void ReadAllParam()
         {
             List<Byte> data = new List<Byte>();
+            this.currentCommandEnum = wdp2CommandEnum.读取参数;
             this.AddReadAllParamCommand(ref data);
             this.SendCommand(data);
         }

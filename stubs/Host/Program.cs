@@ -7,6 +7,8 @@ namespace BelnoTor.Host
     /// Host.exe JOB.xml [cycles] [--dialog NAME | --copy SOURCE NEW | --remove NAME]
     /// Loads the job, runs it (1 cycle by default), then opens a tool's property dialog, copies
     /// a tool or removes one, saving the job file after a change, and prints every tool.
+    /// Host.exe --light DIR PREFIX brings up a camera's lights (settings in DIR, files named with
+    /// PREFIX), opens their dialog, then closes them.
     /// </summary>
     public static class Program
     {
@@ -16,7 +18,15 @@ namespace BelnoTor.Host
             if (args.Length == 0)
             {
                 Console.Error.WriteLine("Host.exe JOB.xml [cycles] [--dialog NAME | --copy SOURCE NEW | --remove NAME]");
+                Console.Error.WriteLine("Host.exe --light DIR PREFIX");
                 return 2;
+            }
+            if (args[0] == "--light")
+            {
+                var lights = new BelnoTor.LightControl.LightControlManager(args[1], args[2]);
+                Console.WriteLine("light dialog: " + (lights.ShowFormDlg() ? "OK" : "cancelled"));
+                lights.CloseLightSoure();
+                return 0;
             }
             var job = Job.Load(args[0]);
             job.Output = Console.Out;
