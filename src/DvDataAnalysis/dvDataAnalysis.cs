@@ -175,7 +175,7 @@ namespace BelnoTor.DvDataAnalysis
             ReceiveStr = string.Empty;
             ToolPty.ToolState = false;
 
-            ReceiveStr = InStr.ValueS(toolInst);
+            ReceiveStr = InStr.ValueS(toolInst).TrimEnd(trimends);
 
             TxtList.Clear();
             // Reset so that an empty input yields zero blocks and a false decision.
@@ -294,6 +294,7 @@ namespace BelnoTor.DvDataAnalysis
                     InQuote = srcTool.InQuote.Clone();
 
                     IsByCom = srcTool.IsByCom;
+                    eQType = srcTool.eQType;
 
                     IsClearData = srcTool.IsClearData;
                     Delimiter = srcTool.Delimiter;
@@ -328,9 +329,9 @@ namespace BelnoTor.DvDataAnalysis
 
         public override void UpdateInVarName(string RmName)
         {
-            if (InQuote.ToolName.Equals(RmName))
+            if (InStr.ToolName.Equals(RmName))
             {
-                InQuote.Initialize();
+                InStr.Initialize();
             }
         }
 

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml;
-using BelnoTor.OperaterDv.EventArgeHandle;
-using BelnoTor.populationalgorithm;
 using BelnoTor.ToolBase;
-using BelnoTor.Tools;
 
 namespace BelnoTor.DvReadText
 {
@@ -218,6 +215,8 @@ namespace BelnoTor.DvReadText
                     // Points are cloned so later edits to either tool do not change the other's
                     // data.
                     DetectionNumber = pt.DetectionNumber;
+                    ReadPath = pt.ReadPath;
+                    Separator = pt.Separator;
                     InData = new List<RdBase>();
                     foreach (var rData in pt.InData)
                     {

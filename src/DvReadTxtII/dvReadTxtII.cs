@@ -177,6 +177,7 @@ namespace BelnoTor.DvReadTxtII
 
             if (ReceiveStr != null)
             {
+                ToolPty.ToolState = true;
                 // A file of three or more lines is read as: line 1 "Value=v1,v2,...", line 2
                 // "Flag=1" or "Flag=0". A single line is read as bare values with no flag. Two
                 // lines are ignored and give no data and a false status.
@@ -271,8 +272,7 @@ namespace BelnoTor.DvReadTxtII
                         break;
                 }
             }
-            // ToolState is set false at the start and is not changed in this method, so the
-            // judgement value published here is false unless the base class changes it.
+            // ToolState is true when the file was read.
             SetResultData(PropertyRst.判定值.ToString(), this.ToolPty.ToolState);
             swh.Stop();           //Measurement.
 

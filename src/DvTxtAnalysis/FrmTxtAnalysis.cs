@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using BelnoTor.Core;
 using BelnoTor.Properties;
 using BelnoTor.ToolBase;
-using BelnoTor.UserManager;
-using BelnoTor.VsForm;
 
 namespace BelnoTor.DvTxtAnalysis
 {
@@ -132,17 +129,17 @@ namespace BelnoTor.DvTxtAnalysis
                 dvTool.Delimiter = tbxDelimiter.Text.ToCharArray()[0];
 
             // Combo index to QuoteType must mirror the reverse mapping in
-            // UpdateTbxByListSelectedIndex. No selection (-1) falls to StringText.
+            // UpdateTbxByListSelectedIndex. No selection (-1) falls to 字符串.
             switch (cbxType.SelectedIndex)
             {
                 case 1:
-                    dvTool.TxtDict[NoCur].QType = QuoteType.StringOnly;
+                    dvTool.TxtDict[NoCur].QType = QuoteType.数字;
                     break;
                 case 2:
-                    dvTool.TxtDict[NoCur].QType = QuoteType.FloatNo;
+                    dvTool.TxtDict[NoCur].QType = QuoteType.字符数字混合;
                     break;
                 default:
-                    dvTool.TxtDict[NoCur].QType = QuoteType.StringText;
+                    dvTool.TxtDict[NoCur].QType = QuoteType.字符串;
                     break;
             }
 
@@ -175,10 +172,10 @@ namespace BelnoTor.DvTxtAnalysis
 
             switch (dvTool.TxtDict[NoCur].QType)
             {
-                case QuoteType.FloatNo:
+                case QuoteType.字符数字混合:
                     cbxType.SelectedIndex = 2;
                     break;
-                case QuoteType.StringOnly:
+                case QuoteType.数字:
                     cbxType.SelectedIndex = 1;
                     break;
                 default:
@@ -197,6 +194,8 @@ namespace BelnoTor.DvTxtAnalysis
         {
             ComDataBase data = new ComDataBase(ItemType.String);
             lvwContext.AddListItem(data);
+            // A new block count changes the result data, so it is set up again.
+            dvTool.SetResultDataIni();
             // The list view picks the current row after adding or removing, so NoCur is read back
             // from it.
             NoCur = lvwContext.NoCur;
@@ -207,6 +206,7 @@ namespace BelnoTor.DvTxtAnalysis
         private void btnRemoveAt_Click(object sender, EventArgs e)
         {
             lvwContext.RemoveListItem();
+            dvTool.SetResultDataIni();
             NoCur = lvwContext.NoCur;
 
             UpdateTbxByListSelectedIndex();

@@ -22,6 +22,12 @@ namespace BelnoTor.ToolBase
             Descr = "";
         }
 
+        /// <summary>A block of a received text of the kind: 字符串, 数字 or 字符数字混合.</summary>
+        public ComDataBase(ItemType type)
+            : this((int)(type == ItemType.Int ? QuoteType.数字 : type == ItemType.Float ? QuoteType.字符数字混合 : QuoteType.字符串))
+        {
+        }
+
         public PropertyPath QtData { get; set; }
         public QuoteType QType { get; set; }
         public object Value { get; set; }

@@ -180,6 +180,15 @@ namespace BelnoTor.ToolBase
             return list;
         }
 
+        /// <summary>"[未选择]" (none), then the names of the job's communication tools.</summary>
+        public List<string> GenInComList()
+        {
+            var list = new List<string> { PropertyQuote.NotSelected };
+            if (toolInst != null)
+                list.AddRange(toolInst.Values.OfType<DvCmBase>().Select(t => t.Name));
+            return list;
+        }
+
         /// <summary>The host's loop hands each tool the current loop index.</summary>
         public virtual void SetRoiInstanceIndex(int index)
         {
