@@ -195,18 +195,26 @@ namespace BelnoTor.ToolBase
         /// <summary>"[未选择]" (none), then the names of the job's tools of the kind.</summary>
         public List<string> GenInToolList(ToolType type)
         {
-            var list = new List<string> { PropertyQuote.NotSelected };
-            if (toolInst != null)
-                list.AddRange(toolInst.Values.Where(t => t.ToolPty.Type == type).Select(t => t.Name));
-            return list;
+            return NamesOf(t => t.ToolPty.Type == type);
+        }
+
+        /// <summary>"[未选择]" (none), then the names of the job's communication tools.</summary>
+        public List<string> GenInComList()
+        {
+            return NamesOf(t => t is DvCmBase);
         }
 
         /// <summary>"[未选择]" (none), then the names of the job's protocol tools (DvPtBase).</summary>
         public List<string> GenInPTLList()
         {
+            return NamesOf(t => t is DvPtBase);
+        }
+
+        List<string> NamesOf(Func<DvTsBase, bool> wanted)
+        {
             var list = new List<string> { PropertyQuote.NotSelected };
             if (toolInst != null)
-                list.AddRange(toolInst.Values.OfType<DvPtBase>().Select(t => t.Name));
+                list.AddRange(toolInst.Values.Where(wanted).Select(t => t.Name));
             return list;
         }
 
