@@ -65,7 +65,7 @@ namespace BelnoTor.DvSaveTxt
             ToolPty = tPy;
             Name = tPy.ToolName;
             GenText = "";
-            SaveDataPath = ROOT_PATH + "DvDatas\\" + Name;
+            SaveDataPath = ROOT_PATH;
             DebugDataPath = ROOT_PATH + "DvDatas\\DebugDatas";
             TxtDict = new List<StaCsvBase>();
             PathLst = new List<object>();
@@ -90,7 +90,7 @@ namespace BelnoTor.DvSaveTxt
         /// </summary>
         public void InitializeToolList(ComboBox uCbxCom)
         {
-            base.InitializeToolList(uCbxCom, InQuote.Context, GenInToolList(ToolType.SaveTxt));
+            base.InitializeToolList(uCbxCom, InQuote.Context, GenInToolList(ToolType.EvaluateRect));
         }
         /// <summary>
         /// 生成判定列表
@@ -100,9 +100,9 @@ namespace BelnoTor.DvSaveTxt
             PropertyQuote qt = new PropertyQuote(evaName);
             List<EvaBase> lis = new List<EvaBase>(); //返回列表
 
-            if (toolInst.ContainsKey(qt.ToolName) && toolInst[qt.ToolName].ToolPty.Type == ToolType.SaveTxt)
+            if (toolInst.ContainsKey(qt.ToolName) && toolInst[qt.ToolName].ToolPty.Type == ToolType.EvaluateRect)
             {
-                string tskNo = toolInst[qt.ToolName].ToolPty.TskNo;
+                int tskNo = toolInst[qt.ToolName].ToolPty.TskNo;
                 foreach (EvaBase tx in (toolInst[qt.ToolName] as dvEvaluate).TxtList)
                 {
                     lis.Add(new EvaBase(tx));

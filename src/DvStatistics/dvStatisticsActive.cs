@@ -440,9 +440,9 @@ namespace BelnoTor.DvStatistics
         public override void UpdateInVarName(string RmName)
         {
             // 动态参数
-            if (InQuote.ToolName.Equals(RmName))
+            if (QtState.ToolName.Equals(RmName))
             {
-                InQuote.Initialize();
+                QtState.Initialize();
             }
 
             // Checks that still reference the removed tool have their source reset so they no

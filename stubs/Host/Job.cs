@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml;
 using BelnoTor.ToolBase;
 
@@ -70,11 +71,52 @@ namespace BelnoTor.Host
         {
             for (int i = 1; i <= cycles; i++)
             {
+                int idle = AvailableThreads();
                 foreach (var tool in Tools)
                     tool.Execute();
+                WaitBackgroundWork(idle);
                 Output.WriteLine("-- cycle " + i);
                 Print();
             }
+        }
+
+        /// <summary>
+        /// Switches the tools that offer SetRunStatus(bool) into automatic mode (true) or back
+        /// into debug mode, as the host does when a job runs in production.
+        /// </summary>
+        public void SetRunStatus(bool isAuto)
+        {
+            foreach (var tool in Tools)
+            {
+                var method = tool.GetType().GetMethod("SetRunStatus", new[] { typeof(bool) });
+                if (method != null) method.Invoke(tool, new object[] { isAuto });
+            }
+        }
+
+        /// <summary>
+        /// Waits (at most 10 s) until the work the tools handed to the thread pool in the cycle
+        /// (file writes) is done, that is until as many pool threads are free as before the
+        /// cycle, as it is between two cycles of a running host, which also keeps running.
+        /// </summary>
+        static void WaitBackgroundWork(int idle)
+        {
+            // Work items start in the order they were queued: once this one runs, the tools' have
+            // all started.
+            var started = new ManualResetEvent(false);
+            ThreadPool.QueueUserWorkItem(s => started.Set());
+            started.WaitOne(10000);
+            var until = DateTime.Now.AddSeconds(10);
+            do
+            {
+                Thread.Sleep(1);
+            } while (AvailableThreads() < idle && DateTime.Now < until);
+        }
+
+        static int AvailableThreads()
+        {
+            int available, io;
+            ThreadPool.GetAvailableThreads(out available, out io);
+            return available;
         }
 
         public void Print()

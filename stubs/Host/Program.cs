@@ -18,8 +18,12 @@ namespace BelnoTor.Host
                 Console.Error.WriteLine("Host.exe JOB.xml [cycles] [--dialog NAME | --copy SOURCE NEW | --remove NAME]");
                 return 2;
             }
+            // --auto (anywhere after the job file): run as in production, in automatic mode.
+            bool auto = Array.IndexOf(args, "--auto") > 0;
+            if (auto) args = Array.FindAll(args, a => a != "--auto");
             var job = Job.Load(args[0]);
             job.Output = Console.Out;
+            job.SetRunStatus(auto);
             int cycles = 1, at = 1;
             if (args.Length > 1 && int.TryParse(args[1], out cycles)) at = 2;
             else cycles = 1;

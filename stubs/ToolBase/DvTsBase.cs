@@ -185,6 +185,11 @@ namespace BelnoTor.ToolBase
         {
             InstIdx = index;
         }
+
+        /// <summary>The host's "clear data" call: a tool that keeps counts or data clears them.</summary>
+        public virtual void InitializeClearData()
+        {
+        }
     }
 
     /// <summary>
