@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml;
 using BelnoTor.DvReloadCfg;
 using BelnoTor.ToolBase;
@@ -24,6 +25,7 @@ namespace BelnoTor.Host
         public TextWriter Output = TextWriter.Null;
         /// <summary>Configurations the job's dvReloadCfg tools asked for, in the order asked.</summary>
         readonly BlockingCollection<string> reloads = new BlockingCollection<string>();
+        bool isAuto;
 
         /// <summary>Kinds of the tools other tools look for by kind; every other tool is Other.</summary>
         static readonly Dictionary<string, ToolType> Kinds = new Dictionary<string, ToolType>
@@ -83,8 +85,10 @@ namespace BelnoTor.Host
             var job = this;
             for (int i = 1; i <= cycles; i++)
             {
+                int idle = AvailableThreads();
                 foreach (var tool in job.Tools)
                     tool.Execute();
+                WaitBackgroundWork(idle);
                 job.Output.WriteLine("-- cycle " + i);
                 job.Print();
                 job = job.LoadAskedConfiguration() ?? job;
@@ -115,7 +119,48 @@ namespace BelnoTor.Host
             Output.WriteLine("-- reload configuration " + name + ": " + path);
             var job = Load(path);
             job.Output = Output;
+            job.SetRunStatus(isAuto);
             return job;
+        }
+
+        /// <summary>
+        /// Switches the tools that offer SetRunStatus(bool) into automatic mode (true) or back
+        /// into debug mode, as the host does when a job runs in production.
+        /// </summary>
+        public void SetRunStatus(bool isAuto)
+        {
+            this.isAuto = isAuto;
+            foreach (var tool in Tools)
+            {
+                var method = tool.GetType().GetMethod("SetRunStatus", new[] { typeof(bool) });
+                if (method != null) method.Invoke(tool, new object[] { isAuto });
+            }
+        }
+
+        /// <summary>
+        /// Waits (at most 10 s) until the work the tools handed to the thread pool in the cycle
+        /// (file writes) is done, that is until as many pool threads are free as before the
+        /// cycle, as it is between two cycles of a running host, which also keeps running.
+        /// </summary>
+        static void WaitBackgroundWork(int idle)
+        {
+            // Work items start in the order they were queued: once this one runs, the tools' have
+            // all started.
+            var started = new ManualResetEvent(false);
+            ThreadPool.QueueUserWorkItem(s => started.Set());
+            started.WaitOne(10000);
+            var until = DateTime.Now.AddSeconds(10);
+            do
+            {
+                Thread.Sleep(1);
+            } while (AvailableThreads() < idle && DateTime.Now < until);
+        }
+
+        static int AvailableThreads()
+        {
+            int available, io;
+            ThreadPool.GetAvailableThreads(out available, out io);
+            return available;
         }
 
         public void Print()

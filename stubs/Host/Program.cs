@@ -28,8 +28,12 @@ namespace BelnoTor.Host
                 lights.CloseLightSoure();
                 return 0;
             }
+            // --auto (anywhere after the job file): run as in production, in automatic mode.
+            bool auto = Array.IndexOf(args, "--auto") > 0;
+            if (auto) args = Array.FindAll(args, a => a != "--auto");
             var job = Job.Load(args[0]);
             job.Output = Console.Out;
+            job.SetRunStatus(auto);
             int cycles = 1, at = 1;
             if (args.Length > 1 && int.TryParse(args[1], out cycles)) at = 2;
             else cycles = 1;
