@@ -1,5 +1,4 @@
 // Stand-in for the host platform's SDK (BelnoTor.ToolBase): not the platform's own code.
-using System;
 using System.Collections.Generic;
 using System.Xml;
 
@@ -30,11 +29,7 @@ namespace BelnoTor.ToolBase
             foreach (PathBase pb in list)
             {
                 var item = (XmlElement)el.AppendChild(el.OwnerDocument.CreateElement("Path"));
-                item.SetAttribute("TlName", pb.QtData.ToolName);
-                item.SetAttribute("RstName", pb.QtData.ResultName);
-                item.SetAttribute("InstTxt", pb.QtData.InstanceTxt);
-                item.SetAttribute("Value", Convert.ToString(pb.QtData.Value));
-                item.SetAttribute("IsForLoop", pb.QtData.IsForLoop.ToString());
+                pb.QtData.Save(item, "Value");
             }
         }
 
@@ -44,11 +39,7 @@ namespace BelnoTor.ToolBase
             foreach (XmlElement item in node.SelectNodes("Path"))
             {
                 var pb = new PathBase();
-                pb.QtData.ToolName = item.GetAttribute("TlName");
-                pb.QtData.ResultName = item.GetAttribute("RstName");
-                pb.QtData.InstanceTxt = item.GetAttribute("InstTxt");
-                pb.QtData.Value = item.GetAttribute("Value");
-                pb.QtData.IsForLoop = item.GetAttribute("IsForLoop") == bool.TrueString;
+                pb.QtData.Load(item, "Value");
                 list.Add(pb);
             }
         }

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Xml;
 
 namespace BelnoTor.ToolBase
 {
@@ -122,6 +123,26 @@ namespace BelnoTor.ToolBase
             ResultName = "";
             InstanceTxt = "";
             IsForLoop = false;
+        }
+
+        /// <summary>Writes the path as attributes TlName, RstName, InstTxt, IsForLoop and the constant.</summary>
+        internal void Save(XmlElement el, string valueName)
+        {
+            el.SetAttribute("TlName", ToolName);
+            el.SetAttribute("RstName", ResultName);
+            el.SetAttribute("InstTxt", InstanceTxt);
+            el.SetAttribute(valueName, Convert.ToString(Value, CultureInfo.InvariantCulture));
+            el.SetAttribute("IsForLoop", IsForLoop.ToString());
+        }
+
+        /// <summary>Reads what Save wrote; the constant as text.</summary>
+        internal void Load(XmlElement el, string valueName)
+        {
+            ToolName = el.GetAttribute("TlName");
+            ResultName = el.GetAttribute("RstName");
+            InstanceTxt = el.GetAttribute("InstTxt");
+            Value = el.GetAttribute(valueName);
+            IsForLoop = el.GetAttribute("IsForLoop") == bool.TrueString;
         }
 
         public override string ToString()

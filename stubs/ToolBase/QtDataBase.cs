@@ -44,11 +44,7 @@ namespace BelnoTor.ToolBase
             foreach (var qt in list)
             {
                 var item = (XmlElement)el.AppendChild(el.OwnerDocument.CreateElement("Item"));
-                item.SetAttribute("TlName", qt.QtData.ToolName);
-                item.SetAttribute("RstName", qt.QtData.ResultName);
-                item.SetAttribute("InstTxt", qt.QtData.InstanceTxt);
-                item.SetAttribute("QtValue", Convert.ToString(qt.QtData.Value));
-                item.SetAttribute("IsForLoop", qt.QtData.IsForLoop.ToString());
+                qt.QtData.Save(item, "QtValue");
                 item.SetAttribute("Value", qt.Value);
                 item.SetAttribute("Description", qt.Description);
                 item.SetAttribute("Operate", qt.Operate.ToString());
@@ -63,11 +59,7 @@ namespace BelnoTor.ToolBase
             foreach (XmlElement item in node.SelectNodes("Item"))
             {
                 var qt = new QtDataBase((QuoteType)Convert.ToInt32(item.GetAttribute("QType")));
-                qt.QtData.ToolName = item.GetAttribute("TlName");
-                qt.QtData.ResultName = item.GetAttribute("RstName");
-                qt.QtData.InstanceTxt = item.GetAttribute("InstTxt");
-                qt.QtData.Value = item.GetAttribute("QtValue");
-                qt.QtData.IsForLoop = item.GetAttribute("IsForLoop") == bool.TrueString;
+                qt.QtData.Load(item, "QtValue");
                 qt.Value = item.GetAttribute("Value");
                 qt.Description = item.GetAttribute("Description");
                 qt.Operate = Convert.ToInt32(item.GetAttribute("Operate"));

@@ -108,6 +108,15 @@ namespace BelnoTor.ToolBase
             Select(Math.Min(at, TxtDict.Count - 1));
         }
 
+        /// <summary>Shows the texts after the row number of row i, adding the subitems it lacks.</summary>
+        protected void ShowTexts(int i, params string[] texts)
+        {
+            if (i < 0 || i >= Items.Count) return;
+            var item = Items[i];
+            while (item.SubItems.Count <= texts.Length) item.SubItems.Add("");
+            for (int n = 0; n < texts.Length; n++) item.SubItems[n + 1].Text = texts[n];
+        }
+
         void Select(int index)
         {
             NoCur = index;
@@ -148,20 +157,13 @@ namespace BelnoTor.ToolBase
 
         public override void AddListSubItems(int i, object obj)
         {
-            var item = Items[i];
-            for (int n = 0; n < 4; n++) item.SubItems.Add("");
             RefreshTextSubItems(i, obj);
         }
 
         public override void RefreshTextSubItems(int i, object obj)
         {
             var data = (ComDataBase)obj;
-            if (i < 0 || i >= Items.Count) return;
-            var item = Items[i];
-            item.SubItems[1].Text = data.QType.ToString();
-            item.SubItems[2].Text = data.QtData.ToString();
-            item.SubItems[3].Text = Convert.ToString(data.Value);
-            item.SubItems[4].Text = data.sFormat;
+            ShowTexts(i, data.QType.ToString(), data.QtData.ToString(), Convert.ToString(data.Value), data.sFormat);
         }
     }
 
@@ -178,19 +180,13 @@ namespace BelnoTor.ToolBase
 
         public override void AddListSubItems(int i, object obj)
         {
-            var item = Items[i];
-            for (int n = 0; n < 3; n++) item.SubItems.Add("");
             RefreshTextSubItems(i, obj);
         }
 
         public override void RefreshTextSubItems(int i, object obj)
         {
             var data = (ComDataBase)obj;
-            if (i < 0 || i >= Items.Count) return;
-            var item = Items[i];
-            item.SubItems[1].Text = data.QType.ToString();
-            item.SubItems[2].Text = data.Descr;
-            item.SubItems[3].Text = Convert.ToString(data.Value);
+            ShowTexts(i, data.QType.ToString(), data.Descr, Convert.ToString(data.Value));
         }
     }
 }

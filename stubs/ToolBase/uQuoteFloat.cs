@@ -1,5 +1,4 @@
 // Stand-in for the host platform's SDK (BelnoTor.ToolBase): not the platform's own code.
-using System;
 using System.Globalization;
 using System.Xml;
 
@@ -24,12 +23,7 @@ namespace BelnoTor.ToolBase
         {
             foreach (var pty in ptys)
             {
-                var el = (XmlElement)xEl.AppendChild(xEl.OwnerDocument.CreateElement("Pty"));
-                el.SetAttribute("TlName", pty.ToolName);
-                el.SetAttribute("RstName", pty.ResultName);
-                el.SetAttribute("InstTxt", pty.InstanceTxt);
-                el.SetAttribute("ValueF", Convert.ToString(pty.Value, CultureInfo.InvariantCulture));
-                el.SetAttribute("IsForLoop", pty.IsForLoop.ToString());
+                pty.Save((XmlElement)xEl.AppendChild(xEl.OwnerDocument.CreateElement("Pty")), "ValueF");
             }
         }
 
@@ -46,13 +40,9 @@ namespace BelnoTor.ToolBase
                 if (el == null) continue;
                 if (i >= ptys.Length) break;
                 var pty = ptys[i++];
-                pty.ToolName = el.GetAttribute("TlName");
-                pty.ResultName = el.GetAttribute("RstName");
-                pty.InstanceTxt = el.GetAttribute("InstTxt");
-                string value = el.GetAttribute("ValueF");
+                pty.Load(el, "ValueF");
                 float f;
-                pty.Value = float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? (object)f : value;
-                pty.IsForLoop = el.GetAttribute("IsForLoop") == bool.TrueString;
+                if (float.TryParse((string)pty.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) pty.Value = f;
             }
         }
     }
