@@ -127,10 +127,9 @@ namespace BelnoTor.LightControl
         /// <param name="e"></param>
         protected override void serialPort_NewComDataInfo(object sender, ReceiveDataChangeEventArgs e)
         {
-            // Encoding.Default turns the received text back into bytes; bytes that do not map
-            // under the system code page may not survive the round trip, so the reply length can
-            // differ from what the device sent.
-            Byte[] receivedData = Encoding.Default.GetBytes(e.ReceiveData);
+            // ISO-8859-1, the port's encoding, turns the received text back into the bytes the
+            // device sent, one per character.
+            Byte[] receivedData = Encoding.GetEncoding(28591).GetBytes(e.ReceiveData);
             int dataCount = receivedData.Length;
             // Only a reply to a read-all request is parsed; every other reply is ignored.
             if (currentCommandEnum == hegCommandEnum.读取参数)

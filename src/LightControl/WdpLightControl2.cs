@@ -96,9 +96,9 @@ namespace BelnoTor.LightControl
         /// <param name="e"></param>
         protected override void serialPort_NewComDataInfo(object sender, ReceiveDataChangeEventArgs e)
         {
-            // The reply arrives as a string and is turned back into bytes with the system code
-            // page, so each byte value depends on that encoding round-trip.
-            Byte[] buff = Encoding.Default.GetBytes(e.ReceiveData);
+            // The reply arrives as a string, one character per byte (ISO-8859-1, the port's
+            // encoding), and is turned back into the same bytes.
+            Byte[] buff = Encoding.GetEncoding(28591).GetBytes(e.ReceiveData);
             int nLength = buff.Length;
             // Only a 14-byte reply to the read-all command is parsed; any other length or pending
             // command is ignored.

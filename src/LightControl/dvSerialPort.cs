@@ -93,6 +93,7 @@ namespace BelnoTor.LightControl
                 vSerialPort.StopBits = RsStopBits;               // 停止位
                 vSerialPort.Parity = RsParity;                 // 校验位
                 vSerialPort.ReadTimeout = 1000;
+                vSerialPort.Encoding = System.Text.Encoding.GetEncoding(28591);   // 每个字节对应一个字符
                 // 设置串口端口的RST线路在数据传输过程中被启用（用于485）
                 vSerialPort.RtsEnable = true;
 

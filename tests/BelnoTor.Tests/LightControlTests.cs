@@ -216,7 +216,7 @@ namespace BelnoTor.Tests
         [InlineData("heg")]
         public void Read_all_sends_the_request_and_only_its_14_byte_reply_sets_pulse_time_and_brightness(string type)
         {
-            const string Reply = "40 0C 02 00 31 0A 64 14 32 32 10 63 7F 00";
+            const string Reply = "40 0C 02 00 31 05 C8 0A FF 14 80 1E 01 00";
             using (var device = new Device())
             {
                 var ctl = Create(type, device.Dir);
@@ -230,8 +230,8 @@ namespace BelnoTor.Tests
                 reply(Reply.Substring(3));
                 Assert.Equal(light, ctl.iLightNum);
                 reply(Reply);
-                Assert.Equal(new byte[] { 100, 50, 16, 127 }, ctl.iLightNum);
-                Assert.Equal(new[] { 10, 20, 50, 99 }, (ctl as HegLightControl)?.iPluseTime ?? ((WdpLightControl2)ctl).iPluseTime.Select(b => (int)b).ToArray());
+                Assert.Equal(new byte[] { 200, 255, 128, 1 }, ctl.iLightNum);
+                Assert.Equal(new[] { 5, 10, 20, 30 }, (ctl as HegLightControl)?.iPluseTime ?? ((WdpLightControl2)ctl).iPluseTime.Select(b => (int)b).ToArray());
                 ctl.Dispose();
             }
         }
