@@ -374,6 +374,7 @@ namespace BelnoTor.DvReadTxtII
                     IsClearData = dr2.IsClearData;
                     Delimiter = dr2.Delimiter;
                     DetectionNumber = dr2.DetectionNumber;
+                    sFilePath = dr2.sFilePath;
                     // A new list of cloned entries, so editing the copy does not change the source
                     // tool's blocks.
                     TxtDict = new List<ComDataBase>();

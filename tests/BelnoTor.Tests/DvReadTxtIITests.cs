@@ -114,12 +114,16 @@ namespace BelnoTor.Tests
         [Fact]
         public void Copy_keeps_the_blocks_and_reading_settings()
         {
-            var job = Jobs.Load(ReadJobs.Blocks("RT1", "BelnoTor.DvReadTxtII.dvReadTxtII", "IsClearData=\"False\" Delimiter=\";\"", Typed));
+            string dir = Jobs.NewFolder(), file = Path.Combine(dir, "data.txt");
+            File.WriteAllText(file, "[Result]\nValue=4;0.5;cp\nFlag=1\n");
+            var job = Jobs.Load(ReadJobs.Blocks("RT1", "BelnoTor.DvReadTxtII.dvReadTxtII", "IsClearData=\"False\" Delimiter=\";\" sFilePath=\"" + file + "\"", Typed), dir);
             var copy = (dvReadTxtII)job.Copy("RT1", "RT2");
             Assert.Equal(Typed, copy.TxtDict.Select(b => b.QType).ToArray());
             Assert.Equal(';', copy.Delimiter);
             Assert.False(copy.IsClearData);
             Assert.Equal(0, copy.ResultDataDict["数据块0"]);
+            copy = (dvReadTxtII)Jobs.Reload(job).Run(1)["RT2"];
+            Assert.Equal(new object[] { 4, 0.5f, "cp" }, Blocks(copy));
         }
     }
 }
