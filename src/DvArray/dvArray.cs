@@ -423,11 +423,11 @@ namespace BelnoTor.DvArray
             {
                 PtyAry.Initialize();
             }
-            if (Expression.Contains(RmName))
+            if (Expression.Contains(RmName + "."))
             {
                 Expression = string.Empty;
             }
-            if (ExpressionIni.Contains(RmName))
+            if (ExpressionIni.Contains(RmName + "."))
             {
                 ExpressionIni = string.Empty;
             }

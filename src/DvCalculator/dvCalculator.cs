@@ -366,9 +366,9 @@ namespace BelnoTor.DvCalculator
         {
             foreach (var key in this.ASNRst)
             {
-                // Any expression that mentions the removed name is cleared completely, not just
-                // trimmed of that name.
-                if (key.Context.Contains(RmName))
+                // Any expression that mentions a result of the removed tool is cleared completely,
+                // not just trimmed of that name.
+                if (key.Context.Contains(RmName + "."))
                 {
                     key.Context = string.Empty;
                 }
@@ -376,7 +376,7 @@ namespace BelnoTor.DvCalculator
 
             foreach (var item in TxtDict)
             {
-                if (item.QtData.ToolName.Contains(RmName))
+                if (item.QtData.ToolName.Equals(RmName))
                 {
                     // A matching input is reset rather than removed, so the indices of the other
                     // entries, and so their placeholders, stay the same.

@@ -115,13 +115,12 @@ namespace BelnoTor.DvDataAnalysis
             return PropertyRst.数据块.ToString() + i.ToString();
         }
         /// <summary>
-        /// Expects hex pairs separated by single spaces, e.g. "01 03 08 ...". On a parse error the
-        /// message is logged and the bytes not yet converted stay 0, with the array keeping its
-        /// full length.
+        /// Expects hex pairs separated by spaces, e.g. "01 03 08 ...". On a parse error the
+        /// message is logged and no bytes are returned, so the frame yields no block.
         /// </summary>
         private byte[] HexStringToBytes(string text)
         {
-            string[] vals = text.Split(' ');
+            string[] vals = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             byte[] receiveBytes = new byte[vals.Length];
             try
             {
@@ -133,6 +132,7 @@ namespace BelnoTor.DvDataAnalysis
             catch (Exception ex)
             {
                 WriteLineLogErr(ex.Message);
+                receiveBytes = new byte[0];
             }
 
             return receiveBytes;
@@ -316,6 +316,10 @@ namespace BelnoTor.DvDataAnalysis
             xEl.SetAttribute("RstName", InStr.ResultName);
             xEl.SetAttribute("InstTxt", InStr.InstanceTxt);
             xEl.SetAttribute("eQType", ((int)eQType).ToString());
+            xEl.SetAttribute("TlName", InQuote.ToolName);
+            xEl.SetAttribute("IsByCom", IsByCom.ToString());
+            xEl.SetAttribute("Delimiter", Delimiter.ToString());
+            xEl.SetAttribute("DetectionNumber", DetectionNumber.ToString());
         }
 
         public override bool ShowPropertyDlg(string frmText)

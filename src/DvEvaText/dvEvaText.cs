@@ -113,9 +113,8 @@ namespace BelnoTor.DvEvaText
         /// </summary>
         public void RefreshResultData()
         {
-            // Refreshing only when more than one item exists leaves a single-item tool's result
-            // keys unchanged.
-            if (TxtList.Count > 1)
+            // An empty list leaves the result keys unchanged.
+            if (TxtList.Count > 0)
             {
                 DetectionNumber = TxtList.Count;
                 this.InitializeResultData();
@@ -154,9 +153,9 @@ namespace BelnoTor.DvEvaText
         {
             for (int i = 0; i < VarCnt; i++)
             {
-                // This throws if an item's left tool name is null; only the left side is reset
-                // when a referenced tool is renamed or removed.
-                if (TxtList[i].QtDataL.ToolName.Equals(RmName))
+                // Only the left side is reset when a referenced tool is renamed or removed; an
+                // item with no left tool (a null name) is skipped.
+                if (RmName.Equals(TxtList[i].QtDataL.ToolName))
                 {
                     TxtList[i].QtDataL.Initialize();
                 }

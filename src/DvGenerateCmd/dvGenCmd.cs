@@ -166,6 +166,7 @@ namespace BelnoTor.DvGenerateCmd
             // The pass/fail flag is sent as 0 when the referenced value is true and -1 when it is
             // false.
             RecCmd.CmdV1 = PtyRst.ValueB(toolInst) ? 0 : -1;
+            RecCmd.CmdV2 = cmdV2;
             RecCmd.CmdTrigger = 1;
             // Sends only when the selected communication tool still exists under its saved name;
             // otherwise nothing is sent.

@@ -140,13 +140,13 @@ namespace BelnoTor.DvGenerateTxt
                     break;
                 case QuoteType.RdStdRBase:
                     var rArr = sd.QtData.ValueObj(toolInst) as RdBase;
-                    if (rArr is RdBase rBase)
+                    if (rArr?.Clone() is RdBase rBase)
                     {
                         sd.Value = rBase.ToString();
                         if (sd.IsUseRate)
                         {
-                            // This changes X and Y on the object returned by the other tool, not
-                            // on a copy taken here.
+                            // This changes X and Y on a copy, so the other tool's record stays as
+                            // it published it.
                             rBase.X = rBase.X * sd.Rate + sd.Offset;
                             rBase.Y = rBase.Y * sd.Rate + sd.Offset;
                         }

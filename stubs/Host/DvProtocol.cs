@@ -23,7 +23,7 @@ namespace BelnoTor.Host
         public override void SendResult(PtlCommond cmd)
         {
             Received.Add(cmd);
-            Console.WriteLine(Name + " <- CmdID=" + cmd.CmdID + " CmdV1=" + cmd.CmdV1 + " CmdTrigger=" + cmd.CmdTrigger);
+            Console.WriteLine(Name + " <- CmdID=" + cmd.CmdID + " CmdV1=" + cmd.CmdV1 + " CmdV2=" + cmd.CmdV2 + " CmdTrigger=" + cmd.CmdTrigger);
         }
 
         public override void InitializeResultData()

@@ -68,6 +68,20 @@ namespace BelnoTor.Tests
         }
 
         [Fact]
+        public void Remove_clears_only_what_names_the_removed_tool()
+        {
+            var job = Jobs.Load(Jobs.Measure("Tool1", "结果", "16") + Jobs.Measure("Tool10", "值", "9") +
+                Calc("Calc1", "IsUseInVar=\"True\" Context0=\"Tool1.结果+x1\" Context1=\"Tool10.值*x1\"", Input("Tool1", "结果", 0), Input("Tool10", "值", 0)));
+            job.Remove("Tool1");
+            var reloaded = Host.Job.Load(job.FilePath);
+            var calc = (dvCalculator)reloaded["Calc1"];
+            Assert.Equal(new[] { "", "Tool10.值" }, calc.TxtDict.Select(t => t.QtData.ToString()));
+            reloaded.Run(1);
+            Assert.Equal(0f, calc.ResultDataDict["ASN1"]);
+            Assert.Equal(27f, calc.ResultDataDict["ASN2"]);
+        }
+
+        [Fact]
         public void Dialog_sets_expressions_and_inputs_kept_after_reload()
         {
             var job = Jobs.Load(Jobs.Measure("Tool1", "结果", "16") + Jobs.Measure("Tool2", "角度", "0") +

@@ -50,9 +50,12 @@ namespace BelnoTor.Tests
             Assert.Equal(1f, da.ResultDataDict["数据块0"]);
             Assert.False(da.ResultDataDict.ContainsKey("数据块1"));
 
-            // A byte that is no hex stops the decoding: it and the bytes after it stay 0.
+            // Doubled spaces separate bytes as one does; a byte that is no hex fails the frame.
+            da = Run("01 03 04 00 00  80 3F", QuoteType.浮点型)["DA0"];
+            Assert.Equal(1f, da.ResultDataDict["数据块0"]);
             da = Run("01 03 04 00 00 ZZ 3F", QuoteType.整型)["DA0"];
-            Assert.Equal(0, da.ResultDataDict["数据块0"]);
+            Assert.Equal(false, da.ResultDataDict["判定值"]);
+            Assert.Equal(0, da.ResultDataDict["数据块个数"]);
         }
 
         [Fact]
@@ -85,6 +88,7 @@ namespace BelnoTor.Tests
             var da = (dvDataAnalysis)Host.Job.Load(job.FilePath)["DA1"];
             Assert.Equal(QuoteType.整型, da.eQType);
             Assert.Equal("Meas1.帧", da.InStr.ToString());
+            Assert.Equal(0, da.ResultDataDict["数据块1"]);
         }
 
         [Fact]

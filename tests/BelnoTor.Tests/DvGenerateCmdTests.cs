@@ -24,9 +24,10 @@ namespace BelnoTor.Tests
         [Fact]
         public void Run_sends_the_command_with_the_pass_flag()
         {
-            var job = Load("cmdType=\"1\" TlName=\"Com1\" Context=\"Com1\" TlNameRst=\"Eva1\" RstName=\"判定值\"");
+            var job = Load("cmdType=\"1\" cmdV2=\"4\" TlName=\"Com1\" Context=\"Com1\" TlNameRst=\"Eva1\" RstName=\"判定值\"");
             job.Run(2);
             Assert.Equal(new[] { "20/0/1", "20/-1/1" }, Received(job));
+            Assert.Equal(4, ((DvProtocol)job["Com1"]).Received[1].CmdV2);
             Assert.Equal(true, job["Cmd1"].ResultDataDict["判定值"]);
             Assert.Equal("", job["Cmd1"].ShowText);
         }

@@ -98,6 +98,18 @@ namespace BelnoTor.Tests
         }
 
         [Fact]
+        public void Scaling_a_record_leaves_the_source_record_as_it_was()
+        {
+            var job = Load("CmdSeparator=\"|\" IsRemoveTail=\"True\"", TextJobs.Entry("A0", "Calc1.值", QuoteType.RdStdRBase, "Format=\"f1\" IsUseRate=\"True\" Rate=\"2\""));
+            var record = new RdBase(3, 1, 2, 90);
+            job["Calc1"].SetResultData("值", record);
+            job["Gen1"].Execute();
+            job["Gen1"].Execute();
+            Assert.Equal("3|2.0|4.0|90.0", job["Gen1"].ShowText);
+            Assert.Equal("3,1,2,90", record.ToString());
+        }
+
+        [Fact]
         public void Loop_bound_entry_follows_the_loop_index_after_reload()
         {
             var job = Load(Settings, TextJobs.Entry("A0", "Calc1.值[0]", QuoteType.SingleFloat, "IsForLoop=\"True\" Format=\"f1\""));
