@@ -55,7 +55,7 @@ namespace BelnoTor.DvOutStack
 
         public override void InitializeResultData()
         {
-            // 判定值 starts as true and 堆栈值数 as 0; Execute only ever updates 堆栈值数.
+            // 判定值 starts as true and 堆栈值数 as 0.
             this.SetResultData(PropertyRst.判定值.ToString(), true);
             this.SetResultData(PropertyRst.堆栈值数.ToString(), 0);
         }
@@ -91,7 +91,7 @@ namespace BelnoTor.DvOutStack
         //检测工具的显示文本，便于皮肤呈现或数据跟踪
         public override String ShowText
         {
-            // Shows the 堆栈值数 result, that is the count of values from the last successful fetch.
+            // Shows the 堆栈值数 result, that is the count of values from the last fetch.
             get { return GetResultString(PropertyRst.堆栈值数.ToString()); }
 
         }
@@ -127,13 +127,12 @@ namespace BelnoTor.DvOutStack
                     // built for this ID before it is read on the next line.
                     toolInst[toolStackName].CommonMethods(strStackID);
 
-                    // If the result is missing or not a Dictionary<string, object>, DataLst
-                    // becomes null and the stored 堆栈值数 is left as it was, so a failed lookup still
-                    // reports the previous count.
-                    this.DataLst = toolInst[toolStackName]
-                        .GetResultData("出栈数据") as Dictionary<string, object>;
-                    if (this.DataLst != null)
-                        SetResultData(PropertyRst.堆栈值数.ToString(), DataLst.Count);
+                    // When the stack step popped nothing for this ID, or its result is missing or not
+                    // a Dictionary<string, object>, DataLst becomes null: 堆栈值数 is 0 and 判定值 false.
+                    this.DataLst = EmptyStackId.Equals(toolInst[toolStackName].GetResultData("出栈名称")) ? null
+                        : toolInst[toolStackName].GetResultData("出栈数据") as Dictionary<string, object>;
+                    SetResultData(PropertyRst.堆栈值数.ToString(), DataLst == null ? 0 : DataLst.Count);
+                    SetResultData(PropertyRst.判定值.ToString(), DataLst != null);
                 }
             }
 
@@ -153,10 +152,7 @@ namespace BelnoTor.DvOutStack
                 {
                     //复制界面所见操作
                     this.InImage = ts.InImage.Clone();
-                    // The stack path object itself is shared with the source step, unlike InImage,
-                    // which is cloned. A later change to either step's stack path therefore shows
-                    // up in both.
-                    this.ptyStack = ts.ptyStack;
+                    this.ptyStack = ts.ptyStack.Clone();
                 }
                 ts = null;
             }

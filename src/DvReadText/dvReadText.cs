@@ -93,10 +93,10 @@ namespace BelnoTor.DvReadText
             SetResultData(PropertyRst.X.ToString(), GenInstanceDict(QuoteType.Double1));
             SetResultData(PropertyRst.Y.ToString(), GenInstanceDict(QuoteType.Double1));
             SetResultData(PropertyRst.XY.ToString(), GenInstanceDict(QuoteType.PointF2));
-            // The offset 6 points at the plain 单项数据 name, so point i is published under
-            // PropertyNames[i + 6]. Point 0 takes 单项数据 and point 1 takes 单项数据0. Adding a fixed
-            // name to PropertyNames shifts every per-point name.
-            InitialValue = 6;
+            // The offset 7 skips the fixed names, so point i is published under
+            // PropertyNames[i + 7], 单项数据i. Adding a fixed name to PropertyNames shifts every
+            // per-point name.
+            InitialValue = 7;
             for (int i = 0; i < InData.Count; i++)
             {
                 SetResultData(PropertyRst.X.ToString(), i, InData[i].X);
@@ -113,9 +113,9 @@ namespace BelnoTor.DvReadText
         public void RefreshResultData(List<RdBase> tmpData)
         {
             InData = tmpData;
-            // With 0 or 1 points the set is still replaced, but the published results keep their
+            // With no points the set is still replaced, but the published results keep their
             // previous entries.
-            if (InData.Count > 1)
+            if (InData.Count > 0)
             {
                 DetectionNumber = InData.Count;
                 InitializeResultData();

@@ -64,9 +64,11 @@ namespace BelnoTor.DvReloadCfg
             SetResultData(PropertyNames[1], this.cfgName);
             if (!string.IsNullOrEmpty(cfgName))
             {
-                // BeginInvoke runs the handlers on a thread-pool thread, so Execute does not wait
-                // for the reload and the measured time excludes it.
-                ReloadCfgNotify?.BeginInvoke(null, new ReloadCfgArgs(this.cfgName), null, null);
+                // BeginInvoke runs each handler on a thread-pool thread, so Execute does not wait
+                // for the reload and the measured time excludes it. BeginInvoke takes one handler
+                // at a time.
+                foreach (EventHandler<ReloadCfgArgs> notify in ReloadCfgNotify?.GetInvocationList() ?? new Delegate[0])
+                    notify.BeginInvoke(null, new ReloadCfgArgs(this.cfgName), null, null);
                 this.ToolPty.ToolState = true;
             }
 

@@ -25,6 +25,7 @@ namespace BelnoTor.DvSaveTxt
         public List<object> PathLst;// 文件路径列表
         public const string ROOT_PATH = "C:\\";
         private bool IsAutoStatus;  //是否为自动运行状态
+        private readonly object objLock = new object(); //后台写文件依次进行
 
         public static string[] PropertyNames //返回属性结果
         {
@@ -216,12 +217,12 @@ namespace BelnoTor.DvSaveTxt
         /// </summary>
         void StarSaveDataTimer()
         {
-            ThreadPool.QueueUserWorkItem(new WaitCallback(OnTimerSaveData), null);
+            ThreadPool.QueueUserWorkItem(new WaitCallback(OnTimerSaveData), GenText);
         }
         /// <summary>
-        /// Runs on a thread-pool thread. It writes GenText as read at run time, so a later Execute
-        /// that rebuilds GenText may change what this write stores. In automatic mode the file goes
-        /// to the configured path; otherwise it goes to the daily debug file.
+        /// Runs on a thread-pool thread. It writes the record text t that its run built, one write
+        /// at a time. In automatic mode the file goes to the configured path; otherwise it goes to
+        /// the daily debug file.
         /// </summary>
         private void OnTimerSaveData(object t)
         {
@@ -239,7 +240,10 @@ namespace BelnoTor.DvSaveTxt
             // The result path is updated from the worker thread, after Execute has already
             // returned.
             SetResultData(PropertyRst.路径字符.ToString(), fPath);
-            WriteData(fPath, GenText);
+            lock (objLock)
+            {
+                WriteData(fPath, (string)t);
+            }
         }
 
         /// <summary>

@@ -37,15 +37,18 @@ namespace BelnoTor.DvStatistics
             // LoadParameters; reordering or removing checks shifts which saved counts attach to
             // which check.
             i = 0;
-            foreach (var item in TxtDict)
+            lock (objLock)
             {
-                string KeyName = Name + "." + i++.ToString();
-                // A copy is stored so the dictionary written to file is separate from the live
-                // counters.
-                DictStatistics[KeyName] = item.Copy();
-                // Falls back to the key when no description is set, so every entry has a display
-                // name.
-                DictStatistics[KeyName].UsName = string.IsNullOrEmpty(item.Description) ? KeyName : item.Description;
+                foreach (var item in TxtDict)
+                {
+                    string KeyName = Name + "." + i++.ToString();
+                    // A copy is stored so the dictionary written to file is separate from the live
+                    // counters.
+                    DictStatistics[KeyName] = item.Copy();
+                    // Falls back to the key when no description is set, so every entry has a display
+                    // name.
+                    DictStatistics[KeyName].UsName = string.IsNullOrEmpty(item.Description) ? KeyName : item.Description;
+                }
             }
         }
 
@@ -55,6 +58,7 @@ namespace BelnoTor.DvStatistics
 
 
         const string Prefix = "A";
+        private readonly object objLock = new object(); //统计表的更新与后台写文件互斥
 
 
         public dvStatistics(ToolProperty tPy)
@@ -125,15 +129,19 @@ namespace BelnoTor.DvStatistics
 
         private void OnWriteStatistics(object t)
         {
-            using (StreamWriter writer = File.CreateText(string.Format("{0}", t)))
+            lock (objLock)
             {
-                writer.Write(DictionaryToJson(DictStatistics));
-                writer.Close();
+                using (StreamWriter writer = File.CreateText(string.Format("{0}", t)))
+                {
+                    writer.Write(DictionaryToJson(DictStatistics));
+                    writer.Close();
+                }
             }
         }
 
         /// <summary>
-        /// A missing file leaves DictStatistics unchanged, so counts from the XML stay in effect.
+        /// A missing or empty file leaves DictStatistics unchanged, so counts from the XML stay in
+        /// effect.
         /// </summary>
         private void LoadStatisticsIni()
         {
@@ -145,7 +153,7 @@ namespace BelnoTor.DvStatistics
             using (StreamReader reader = new StreamReader(sPt))
             {
                 //读取文件保存统计数据
-                DictStatistics = JsonToDictionary(reader.ReadToEnd());
+                DictStatistics = JsonToDictionary(reader.ReadToEnd()) ?? DictStatistics;
                 reader.Close();
             }
         }
@@ -223,9 +231,9 @@ namespace BelnoTor.DvStatistics
             if (IsRealSaveData)
             {
                 string sPt = string.Format("{0}\\{1}Statistics.jsn", sFilePath, Name);
-                // The file write runs on a pool thread and reads DictStatistics while later runs
-                // may be updating it; each run queues its own write, so writes can overlap on the
-                // same path.
+                // The file write runs on a pool thread; each run queues its own write, and the
+                // writes and the updates of DictStatistics take turns, so each write stores the
+                // counts as they stand then.
                 ThreadPool.QueueUserWorkItem(new WaitCallback(OnWriteStatistics), sPt);
             }
         }

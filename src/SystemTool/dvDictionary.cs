@@ -44,9 +44,11 @@ namespace BelnoTor.SystemTool
             ResultDataDictIni();
 
             // Clearing in place keeps the same instance that SetResultDataIni publishes, so
-            // readers holding the reference see it emptied. ListID is not cleared here.
-            if (DictAry == null) DictAry = new Dictionary<string, object>();
+            // readers holding the reference see it emptied. In read mode DictAry is the writer's
+            // cache, so a new one is taken instead. ListID is cleared with the cache.
+            if (DictAry == null || !IsDictIn) DictAry = new Dictionary<string, object>();
             else DictAry.Clear();
+            ListID.Clear();
 
             // The tool reports not run until Execute completes.
             ToolPty.ToolState = false;

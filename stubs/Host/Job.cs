@@ -68,7 +68,7 @@ namespace BelnoTor.Host
             tool.sFilePath = Path.GetDirectoryName(FilePath) + Path.DirectorySeparatorChar;
             toolInst[name] = tool;
             Tools.Add(tool);
-            // dvReloadCfg raises its request with BeginInvoke, which takes one handler only.
+            // dvReloadCfg raises its request with BeginInvoke, on a thread-pool thread.
             var reload = tool as dvReloadCfg;
             if (reload != null) reload.ReloadCfgNotify += (sender, e) => reloads.Add(e.CfgName);
             tool.InitializeAddTool();

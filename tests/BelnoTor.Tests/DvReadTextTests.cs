@@ -45,11 +45,25 @@ namespace BelnoTor.Tests
             Assert.Equal(3f, Entry(rt, "X", 1));
             Assert.Equal(6f, Entry(rt, "Y", 2));
             Assert.Equal(new PointF2(1.5f, 2.5f), Entry(rt, "XY", 0));
-            Assert.Equal("0,1.500,2.500,0.000", rt.ResultDataDict["单项数据"]);
-            Assert.Equal("1,3.000,4.000,0.000", rt.ResultDataDict["单项数据0"]);
-            Assert.Equal("2,0.000,6.000,0.000", rt.ResultDataDict["单项数据1"]);
+            Assert.Equal("0,1.500,2.500,0.000", rt.ResultDataDict["单项数据0"]);
+            Assert.Equal("1,3.000,4.000,0.000", rt.ResultDataDict["单项数据1"]);
+            Assert.Equal("2,0.000,6.000,0.000", rt.ResultDataDict["单项数据2"]);
             Assert.Equal(new[] { "OK", "默认", "NG" }, ((List<RdBase>)rt.ResultDataDict["数据集"]).Select(p => p.State));
             Assert.Equal(";", ((dvReadText)rt).Separator);
+
+            // A file of one point replaces the three.
+            File.WriteAllText(file, "5;7;8\r\n");
+            Dialogs.Expect<FrmSendText>(f =>
+            {
+                f.Find<Button>("btnRead").PerformClick();
+                f.Find<Button>("btnCancel").PerformClick();
+            });
+            job.ShowDialog("RT1");
+            Dialogs.Done();
+            rt = job["RT1"];
+            Assert.Equal(1, rt.ResultDataDict["数据个数"]);
+            Assert.Equal(new PointF2(7, 8), Entry(rt, "XY", 0));
+            Assert.Equal("5,7.000,8.000,0.000", rt.ResultDataDict["单项数据0"]);
         }
 
         [Fact]

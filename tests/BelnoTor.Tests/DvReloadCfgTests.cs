@@ -29,7 +29,12 @@ namespace BelnoTor.Tests
             Assert.Equal(false, reload.ResultDataDict["判定值"]);
             Assert.DoesNotContain("reload", job.Output.ToString());
 
+            // A second handler is asked too.
+            var asked = new System.Collections.Concurrent.BlockingCollection<string>();
+            ((dvReloadCfg)reload).ReloadCfgNotify += (sender, e) => asked.Add(e.CfgName);
             var next = job.Run(2);
+            Assert.True(asked.TryTake(out string name, 10000));
+            Assert.Equal("ModelB", name);
             Assert.Equal("ModelB", reload.ResultDataDict["重载配置名"]);
             Assert.Equal(true, reload.ResultDataDict["判定值"]);
             Assert.Equal("重载配置：ModelB", reload.ShowText);

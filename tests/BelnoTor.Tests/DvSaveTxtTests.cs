@@ -91,6 +91,25 @@ namespace BelnoTor.Tests
             Assert.Equal(new[] { "W,H,", "1.23,3.40" }, File.ReadAllLines(folder + "rec-B7.txt"));
         }
 
+        [Fact]
+        public void Back_to_back_runs_each_write_their_own_record()
+        {
+            string folder = Jobs.NewFolder() + "/";
+            var values = Enumerable.Range(1, 300).Select(i => i + ".5").ToArray();
+            var job = Jobs.Load(Calc1(string.Join(";", values), "1") + Save1("SaveDataPath=\"" + folder + "\" IsDisTimer=\"True\" IsDisTitle=\"True\""));
+            job.SetRunStatus(true);
+            // The runs do not wait for the writes of the runs before them.
+            Jobs.Settle(() =>
+            {
+                foreach (var value in values)
+                {
+                    job["Calc1"].Execute();
+                    job["Save1"].Execute();
+                }
+            });
+            Assert.Equal(values.Select(v => v + "0,1.00").OrderBy(l => l), File.ReadAllLines(folder + "DvDatas/Save1/" + Daily()).OrderBy(l => l));
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

@@ -60,8 +60,10 @@ namespace BelnoTor.Tests
             Assert.Equal("2", job["Out1"].ShowText);
             Exec(job, "Out1");
             Assert.Equal(new object[] { 3.5f, 4.5f, "0", 2 }, Popped(job));
+            Assert.Equal(true, job["Out1"].ResultDataDict["判定值"]);
             Exec(job, "Out1");
-            Assert.Equal(new object[] { 3.5f, 4.5f, "堆栈为空", 2 }, Popped(job));
+            Assert.Equal(new object[] { 3.5f, 4.5f, "堆栈为空", 0 }, Popped(job));
+            Assert.Equal(false, job["Out1"].ResultDataDict["判定值"]);
             Assert.Equal(new[] { "出栈数据" }, job["Stack1"].ResultDataDict["栈名数组"]);
         }
 
@@ -75,7 +77,7 @@ namespace BelnoTor.Tests
             Exec(job, "Scan2", "Out1");
             Assert.Equal(new object[] { 3.5f, 4.5f, "SN002", 2 }, Popped(job));
             Exec(job, "Out1");
-            Assert.Equal(new object[] { 3.5f, 4.5f, "堆栈为空", 2 }, Popped(job));
+            Assert.Equal(new object[] { 3.5f, 4.5f, "堆栈为空", 0 }, Popped(job));
             Assert.Equal(new[] { "出栈数据", "SN001" }, job["Stack1"].ResultDataDict["栈名数组"]);
         }
 
@@ -95,7 +97,7 @@ namespace BelnoTor.Tests
         {
             var job = Jobs.Load(Out("Stack1") + Meas1() + Stack(false));
             job.Run(1);
-            Assert.Equal(new object[] { 0f, 0f, "堆栈为空", 2 }, Popped(job));
+            Assert.Equal(new object[] { 0f, 0f, "堆栈为空", 0 }, Popped(job));
             job.Run(1);
             Assert.Equal(new object[] { 1.5f, 2.5f, "0", 2 }, Popped(job));
         }
@@ -228,6 +230,7 @@ namespace BelnoTor.Tests
             Assert.Equal(new[] { "[未选择]", "Stack1", "Stack2", "Stack1" }, stacks);
             Assert.Equal((int)StackType.依据栈名, mode);
 
+            job.Copy("Out1", "Out2");
             Dialogs.Expect<FrmOutStack>(f =>
             {
                 f.Find<ComboBox>("cbxStack").SelectedItem = "Stack2";
@@ -237,8 +240,10 @@ namespace BelnoTor.Tests
             });
             Assert.True(job.ShowDialog("Out1"));
             Dialogs.Done();
-            var pop = (dvOutStack)Job.Load(job.FilePath)["Out1"];
+            var reloaded = Job.Load(job.FilePath);
+            var pop = (dvOutStack)reloaded["Out1"];
             Assert.Equal(new object[] { "Stack2", false, "Meas1.条码" }, new object[] { pop.ptyStack.ToolName, pop.isByStackID, pop.InImage.ToString() });
+            Assert.Equal("Stack1", ((dvOutStack)reloaded["Out2"]).ptyStack.ToolName);
         }
 
         [Fact]

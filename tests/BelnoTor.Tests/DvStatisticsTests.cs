@@ -71,6 +71,16 @@ namespace BelnoTor.Tests
         }
 
         [Fact]
+        public void An_empty_counts_file_keeps_the_counts_of_the_job()
+        {
+            string dir = Jobs.NewFolder();
+            File.WriteAllText(Path.Combine(dir, "Stat1Statistics.jsn"), "");
+            var job = Jobs.Load(Inputs("False", "True") + Stat1("IsRealSaveData=\"True\""), dir);
+            job.Run(1);
+            Assert.Equal(new object[] { 4, 1, 5, 80f }, Counts(job["Stat1"]));
+        }
+
+        [Fact]
         public void Dialog_edits_checks_and_reset_and_clears_the_counts_kept_after_reload()
         {
             var job = Jobs.Load(Inputs("False", "True") + Jobs.Measure("Eva2", "判定值", "False") +

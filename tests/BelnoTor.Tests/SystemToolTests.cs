@@ -174,6 +174,22 @@ namespace BelnoTor.Tests
         }
 
         [Fact]
+        public void A_reinitialised_reader_leaves_the_cache_and_a_reinitialised_cache_starts_afresh()
+        {
+            var job = Jobs.Load(Jobs.Measure("Scan1", "条码", "A;B;A", "结果", "x;y;z") +
+                Cache("Dict1", QuoteType.String, true, "Scan1.条码", "Scan1.结果") + Cache("Dict2", QuoteType.String, false, "Scan1.条码", "Dict1.缓存数据"));
+            var dict = job["Dict1"];
+            job.Run(2);
+            job["Dict2"].InitializeAddTool();
+            Assert.Equal(2, ((Dictionary<string, object>)dict.ResultDataDict["缓存数据"]).Count);
+
+            dict.InitializeAddTool();
+            job.Run(1);
+            Assert.Equal(new[] { "z" }, dict.ResultDataDict["数据数组"]);
+            Assert.Equal(1, dict.ResultDataDict["数值个数"]);
+        }
+
+        [Fact]
         public void Dialog_sets_cache_key_value_type_length_and_mode()
         {
             var job = Jobs.Load(Jobs.Measure("Scan1", "条码", "A", "结果", "1") + Sys("Dict1", "dvDictionary", ""));
