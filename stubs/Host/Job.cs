@@ -142,7 +142,7 @@ namespace BelnoTor.Host
         /// (file writes) is done, that is until as many pool threads are free as before the
         /// cycle, as it is between two cycles of a running host, which also keeps running.
         /// </summary>
-        static void WaitBackgroundWork(int idle)
+        public static void WaitBackgroundWork(int idle)
         {
             // Work items start in the order they were queued: once this one runs, the tools' have
             // all started.
@@ -156,7 +156,7 @@ namespace BelnoTor.Host
             } while (AvailableThreads() < idle && DateTime.Now < until);
         }
 
-        static int AvailableThreads()
+        public static int AvailableThreads()
         {
             int available, io;
             ThreadPool.GetAvailableThreads(out available, out io);

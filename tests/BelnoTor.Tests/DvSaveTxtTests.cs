@@ -99,14 +99,13 @@ namespace BelnoTor.Tests
             var job = Jobs.Load(Calc1(string.Join(";", values), "1") + Save1("SaveDataPath=\"" + folder + "\" IsDisTimer=\"True\" IsDisTitle=\"True\""));
             job.SetRunStatus(true);
             // The runs do not wait for the writes of the runs before them.
-            Jobs.Settle(() =>
+            int idle = Host.Job.AvailableThreads();
+            foreach (var value in values)
             {
-                foreach (var value in values)
-                {
-                    job["Calc1"].Execute();
-                    job["Save1"].Execute();
-                }
-            });
+                job["Calc1"].Execute();
+                job["Save1"].Execute();
+            }
+            Host.Job.WaitBackgroundWork(idle);
             Assert.Equal(values.Select(v => v + "0,1.00").OrderBy(l => l), File.ReadAllLines(folder + "DvDatas/Save1/" + Daily()).OrderBy(l => l));
         }
 

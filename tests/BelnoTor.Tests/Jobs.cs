@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using BelnoTor.Host;
 using Xunit;
 
@@ -40,26 +39,6 @@ namespace BelnoTor.Tests
         public static string Tool(string name, string className, string attributes)
         {
             return "<Tool Name=\"" + name + "\" Class=\"" + className + "\"><Params " + attributes + "/></Tool>";
-        }
-
-        /// <summary>
-        /// Calls runs, then waits (at most 10 s) until the work they handed to the thread pool (file
-        /// writes) is done: a work item queued after them has started and as many pool threads
-        /// are free as before.
-        /// </summary>
-        public static void Settle(Action runs)
-        {
-            int idle, available, io;
-            ThreadPool.GetAvailableThreads(out idle, out io);
-            runs();
-            var started = new ManualResetEvent(false);
-            ThreadPool.QueueUserWorkItem(s => started.Set());
-            started.WaitOne(10000);
-            for (var until = DateTime.Now.AddSeconds(10); DateTime.Now < until; Thread.Sleep(1))
-            {
-                ThreadPool.GetAvailableThreads(out available, out io);
-                if (available >= idle) return;
-            }
         }
 
         /// <summary>The job saved by the host, loaded again.</summary>
