@@ -235,12 +235,8 @@ namespace BelnoTor.LightControl
         /// <param name="channelID"></param>
         public override void SetHardTrigger(byte channelID)
         {
-            // Marks every channel as hard-triggered, but the trigger-mode command below goes only
-            // to channelID.
-            for (byte i = 0; i < iChannelCount; i++)
-            {
-                bHardTrigger[i] = true;
-            }
+            // The trigger-mode command below goes only to channelID.
+            bHardTrigger[channelID] = true;
             // false selects 外触发模式 (0xff) in AddSetTriggerModeCommand.
             SetAllLightMode(channelID, false);
         }
@@ -276,9 +272,10 @@ namespace BelnoTor.LightControl
                     XmlDocument xml = new XmlDocument();
                     XmlReaderSettings settings = new XmlReaderSettings();
                     settings.ValidationType = ValidationType.Schema;
-                    XmlReader reader = XmlReader.Create(path, settings);
-                    xml.Load(reader);
-                    reader.Close();
+                    using (XmlReader reader = XmlReader.Create(path, settings))
+                    {
+                        xml.Load(reader);
+                    }
                     
                     XPathNavigator xpNav = xml.CreateNavigator();
                     // An XmlDocument navigator is editable, so this branch is taken for every

@@ -141,9 +141,10 @@ namespace BelnoTor.LightControl
                     XmlDocument xml = new XmlDocument();
                     XmlReaderSettings settings = new XmlReaderSettings();
                     settings.ValidationType = ValidationType.Schema;
-                    XmlReader reader = XmlReader.Create(path, settings);
-                    xml.Load(reader);
-                    reader.Close();
+                    using (XmlReader reader = XmlReader.Create(path, settings))
+                    {
+                        xml.Load(reader);
+                    }
 
                     XPathNavigator xpNav = xml.CreateNavigator();
                     if (xpNav.CanEdit)

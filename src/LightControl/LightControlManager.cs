@@ -102,14 +102,15 @@ namespace BelnoTor.LightControl
                 // Releases the old port before a new controller opens the same serial settings.
                 StrobeLightControl.Dispose();
             }
-            // An out-of-range number read from the file matches no case and leaves the old,
-            // disposed controller in place.
+            // An out-of-range number read from the file takes the default type.
             switch (CurrentStrobeLightEnum)
             {
                 case StrobeLightEnum.wdp1:
                     StrobeLightControl = new WdpLightControl1(sStrobeSerialFileName, sStrobeLightFileName);
                     break;
                 case StrobeLightEnum.wdp2:
+                default:
+                    CurrentStrobeLightEnum = StrobeLightEnum.wdp2;
                     StrobeLightControl = new WdpLightControl2(sStrobeSerialFileName, sStrobeLightFileName);
                     break;
                 case StrobeLightEnum.heg:
@@ -132,6 +133,8 @@ namespace BelnoTor.LightControl
                     CommonLightControl = new ZTLightControl(sCommonSerialFileName, sCommonLightFieName);
                     break;
                 case CommonLightEnum.CK:
+                default:
+                    CurrentCommonLightEnum = CommonLightEnum.CK;
                     CommonLightControl = new CKLightControl(sCommonSerialFileName, sCommonLightFieName);
                     break;
             }
@@ -196,9 +199,10 @@ namespace BelnoTor.LightControl
                     XmlDocument xml = new XmlDocument();
                     XmlReaderSettings settings = new XmlReaderSettings();
                     settings.ValidationType = ValidationType.Schema;
-                    XmlReader reader = XmlReader.Create(path, settings);
-                    xml.Load(reader);
-                    reader.Close();
+                    using (XmlReader reader = XmlReader.Create(path, settings))
+                    {
+                        xml.Load(reader);
+                    }
 
                     XPathNavigator xpNav = xml.CreateNavigator();
                     if (xpNav.CanEdit)

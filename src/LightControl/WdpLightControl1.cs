@@ -7,6 +7,7 @@ namespace BelnoTor.LightControl
         public WdpLightControl1(string serialPath, string lightpath) : base(serialPath, lightpath)
         {
             iAllLight = 1;
+            iOnlyLight = 2;
         }
         #region 通讯协议
         protected enum wdp1CommandEnum
@@ -55,7 +56,7 @@ namespace BelnoTor.LightControl
             data.Add((byte)wdp1CommandEnum.频闪常亮切换);
             data.Add(channelID);
             // With the constructor's values, true sends iAllLight (1), which the enum notes as the
-            // constant-light code, and false sends iOnlyLight.
+            // constant-light code, and false sends iOnlyLight (2), the strobe code.
             data.Add(triggerMode ? iAllLight : iOnlyLight);
         }
 

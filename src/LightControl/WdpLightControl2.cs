@@ -213,9 +213,10 @@ namespace BelnoTor.LightControl
                     // Schema validation is requested but no schema is added, so the file is read
                     // without a schema check.
                     xrSetting.ValidationType = ValidationType.Schema;
-                    XmlReader xrReader = XmlReader.Create(path, xrSetting);
-                    xmlDoc.Load(xrReader);
-                    xrReader.Close();
+                    using (XmlReader xrReader = XmlReader.Create(path, xrSetting))
+                    {
+                        xmlDoc.Load(xrReader);
+                    }
                     XPathNavigator xn = xmlDoc.CreateNavigator();
                     if (xn.CanEdit)
                     {

@@ -197,8 +197,10 @@ namespace BelnoTor.LightControl
         public void ShowComParameterDlg(string text)
         {
             Name = text;  
-            ucSerialPort ucsp = new ucSerialPort(this);
-            ucsp.ShowDialog();                        
+            using (ucSerialPort ucsp = new ucSerialPort(this))
+            {
+                ucsp.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -289,9 +291,10 @@ namespace BelnoTor.LightControl
             XmlDocument xmlDoc = new XmlDocument();
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.ValidationType = ValidationType.Schema;
-            XmlReader reader = XmlReader.Create(sFilePath, settings);
-            xmlDoc.Load(reader);
-            reader.Close();
+            using (XmlReader reader = XmlReader.Create(sFilePath, settings))
+            {
+                xmlDoc.Load(reader);
+            }
 
             XPathNavigator root = xmlDoc.CreateNavigator();
 

@@ -153,9 +153,9 @@ namespace BelnoTor.Tests
             "40 04 02 00 23 00 69", "40 04 02 00 31 FF 76")]
         [InlineData("wdp1", "40 05 02 00 22 00 06 6F 40 05 02 00 1A 00 63 C4 40 05 02 00 22 01 06 70 40 05 02 00 1A 01 63 C5 " +
             "40 05 02 00 22 02 06 71 40 05 02 00 1A 02 63 C6 40 05 02 00 22 03 06 72 40 05 02 00 1A 03 63 C7",
-            "40 05 02 00 22 00 0A 73", "40 05 02 00 1A 01 32 94", "", "40 05 02 00 2A 00 00 71", "40 05 02 00 2A 01 00 72",
+            "40 05 02 00 22 00 0A 73", "40 05 02 00 1A 01 32 94", "", "40 05 02 00 2A 00 02 73", "40 05 02 00 2A 01 02 74",
             "40 05 02 00 22 01 06 70 40 05 02 00 2A 01 01 73",
-            "40 05 02 00 2A 00 00 71 40 05 02 00 2A 01 00 72 40 05 02 00 2A 02 00 73 40 05 02 00 2A 03 00 74", "40 04 02 00 31 FF 76")]
+            "40 05 02 00 2A 00 02 73 40 05 02 00 2A 01 02 74 40 05 02 00 2A 02 02 75 40 05 02 00 2A 03 02 76", "40 04 02 00 31 FF 76")]
         [InlineData("heg", "48 47 06 02 23 01 00 02 2B 48 47 06 02 25 01 03 DE F2 48 47 06 02 23 02 00 02 28 48 47 06 02 25 02 03 DE F1 " +
             "48 47 06 02 23 03 00 02 29 48 47 06 02 25 03 03 DE F0 48 47 06 02 23 04 00 02 2E 48 47 06 02 25 04 03 DE F7",
             "48 47 06 02 23 01 00 64 4D", "48 47 06 02 25 02 01 F4 D9", "48 47 06 02 13 03 00 00 1B", "48 47 06 02 13 01 00 FF E6",
@@ -209,6 +209,17 @@ namespace BelnoTor.Tests
             lights.ChangeStrobeLight(Manager.StrobeLightEnum.wdp1);
             lights.SaveParam();
             Assert.IsType<WdpLightControl1>(new Manager(dir, Cam).StrobeLightControl);
+
+            // A type number the enums do not hold takes the default type, on a change and from the file.
+            lights.ChangeStrobeLight((Manager.StrobeLightEnum)7);
+            Assert.IsType<WdpLightControl2>(lights.StrobeLightControl);
+            File.WriteAllText(Path.Combine(dir, "LightControlManger" + Cam + ".xml"), "<Data><LightControl><CurrentStrobeLightEnum>7</CurrentStrobeLightEnum>" +
+                "<CurrentCommonLightEnum>5</CurrentCommonLightEnum></LightControl></Data>");
+            lights = new Manager(dir, Cam);
+            Assert.IsType<CKLightControl>(lights.CommonLightControl);
+            lights.SaveParam();
+            Assert.Equal("1 1", Value(dir, "LightControlManger", "/Data/LightControl/CurrentStrobeLightEnum") + " " +
+                Value(dir, "LightControlManger", "/Data/LightControl/CurrentCommonLightEnum"));
         }
 
         [Theory]
@@ -399,7 +410,7 @@ namespace BelnoTor.Tests
                 lights.ChangeStrobeLight(Manager.StrobeLightEnum.wdp1);
                 device.Next();
                 lights.CloseLightSoure();
-                string closed = "40 05 02 00 2A 00 00 71 40 05 02 00 2A 01 00 72 40 05 02 00 2A 02 00 73 40 05 02 00 2A 03 00 74 " + CkClosed;
+                string closed = "40 05 02 00 2A 00 02 73 40 05 02 00 2A 01 02 74 40 05 02 00 2A 02 02 75 40 05 02 00 2A 03 02 76 " + CkClosed;
                 Assert.Equal(closed, device.Next(closed));
                 Assert.False(Port(lights.StrobeLightControl).PortIsOpen || Port(lights.CommonLightControl).PortIsOpen);
             }
