@@ -218,7 +218,7 @@ namespace BelnoTor.DvArray
             this.Name = "FrmArray";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "数据数组";
-            this.Load += new System.EventHandler(this.FrmTask_Load);
+            this.Load += new System.EventHandler(this.FrmArray_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();

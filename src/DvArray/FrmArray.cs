@@ -22,7 +22,7 @@ namespace BelnoTor.DvArray
             dvTool = ary;
         }
 
-        private void FrmTask_Load(object sender, EventArgs e)
+        private void FrmArray_Load(object sender, EventArgs e)
         {
             Text = dvTool.FormText;
             InitializeListView();

@@ -432,7 +432,7 @@ namespace BelnoTor.DvGenTextII
             this.Name = "FrmGenTextII";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "生成文本";
-            this.Load += new System.EventHandler(this.FrmSendText_Load);
+            this.Load += new System.EventHandler(this.FrmGenTextII_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.gpxValueCfg.ResumeLayout(false);

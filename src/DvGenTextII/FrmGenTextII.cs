@@ -26,7 +26,7 @@ namespace BelnoTor.DvGenTextII
             Icon = Resources.vd;
             dvTool = dv;
         }
-        private void FrmSendText_Load(object sender, EventArgs e)
+        private void FrmGenTextII_Load(object sender, EventArgs e)
         {
             Text = dvTool.FormText;
             // The list gets a single entry, which is why every refresh below uses row NoCur.

@@ -466,7 +466,7 @@ namespace BelnoTor.DvGenerateTxt
             this.Name = "FrmGenText";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "生成文本";
-            this.Load += new System.EventHandler(this.FrmSendText_Load);
+            this.Load += new System.EventHandler(this.FrmGenText_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.gpxValueCfg.ResumeLayout(false);

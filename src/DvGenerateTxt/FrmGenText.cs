@@ -19,7 +19,7 @@ namespace BelnoTor.DvGenerateTxt
             dvTool = dv;
             this.lvwContext.SelectedChangedNotify += lvwContext_SelectedIndexChanged;
         }
-        private void FrmSendText_Load(object sender, EventArgs e)
+        private void FrmGenText_Load(object sender, EventArgs e)
         {
             this.Text = dvTool.FormText;
             lvwContext.InitializeListView(dvTool.TxtDict);
