@@ -235,7 +235,7 @@ namespace BelnoTor.DvCalculator
             foreach (XmlNode node in xNode.ChildNodes)
             {
                 //存储结果输出到字典
-                if (node.Name.StartsWith("A"))
+                if (node.Name.StartsWith(Prefix))
                 {
                     var header = new QtDataBase();
 
@@ -331,7 +331,7 @@ namespace BelnoTor.DvCalculator
 
             foreach (var item in TxtDict)
             {
-                XmlElement elChd = xEl.OwnerDocument.CreateElement("A" + item.Description);
+                XmlElement elChd = xEl.OwnerDocument.CreateElement(Prefix + item.Description);
                 xEl.AppendChild(elChd);
 
                 elChd.SetAttribute("TlNameX", item.QtData.ToolName);
