@@ -165,8 +165,8 @@ namespace BelnoTor.DvGenerateTxt
                         // For array types, sd.Value records only the element count followed by the
                         // type name, for display. The elements themselves go into the text at
                         // fixed "f3" precision, and Rate and Offset are ignored.
-                        sd.Value = ((float[])objValue).Length + sd.QType.ToString();
-                        foreach (float f in objValue as float[])
+                        sd.Value = fArr.Length + sd.QType.ToString();
+                        foreach (float f in fArr)
                         {
                             qStr += f.ToString("f3") + CmdSeparator;
                         }
@@ -182,7 +182,7 @@ namespace BelnoTor.DvGenerateTxt
                     if (objValue is PointF2[] pArr)
                     {
                         sd.Value = pArr.Length + sd.QType.ToString();
-                        foreach (PointF2 f in objValue as PointF2[])
+                        foreach (PointF2 f in pArr)
                         {
                             qStr += f.ToString("f3",CmdSeparator) + CmdSeparator;
                         }
@@ -198,7 +198,7 @@ namespace BelnoTor.DvGenerateTxt
                     if (objValue is PointF3[] pArr3)
                     {
                         sd.Value = pArr3.Length + sd.QType.ToString();
-                        foreach (PointF3 f in objValue as PointF3[])
+                        foreach (PointF3 f in pArr3)
                         {
                             qStr += f.ToString("f3",CmdSeparator) + CmdSeparator;
                         }
@@ -214,7 +214,7 @@ namespace BelnoTor.DvGenerateTxt
                     if (objValue is bool[] bArr)
                     {
                         sd.Value = bArr.Length + sd.QType.ToString();
-                        foreach (bool f in objValue as bool[])
+                        foreach (bool f in bArr)
                         {
                             // Each flag is mapped to the entry's OK or NG word. When the result is
                             // not a bool array, the single NG word stands in.
