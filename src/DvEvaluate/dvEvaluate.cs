@@ -392,10 +392,9 @@ namespace BelnoTor.DvEvaluate
             int i = 0;
             foreach (EvaBase etxt in TxtList)
             {
-                XmlDocument xmlDoc = xEl.OwnerDocument;
                 // Child names A0, A1, … carry the "A" prefix that LoadParameters uses to recognise
                 // items.
-                XmlElement xe1 = xmlDoc.CreateElement(Prefix + (i++).ToString());//添加子节点
+                XmlElement xe1 = xEl.OwnerDocument.CreateElement(Prefix + (i++).ToString());//添加子节点
                 xEl.AppendChild(xe1);
                 xe1.SetAttribute("TlName", etxt.QtData.ToolName);
                 xe1.SetAttribute("RstName", etxt.QtData.ResultName);

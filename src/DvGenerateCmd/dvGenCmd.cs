@@ -200,8 +200,7 @@ namespace BelnoTor.DvGenerateCmd
             int i = xNode.Attributes.Count;
             for (int j = 0; j < i; j++)
             {
-                string str = xNode.Attributes[j].Name;
-                switch (str)
+                switch (xNode.Attributes[j].Name)
                 {
                     case "cmdType":
                         // Stored as the enum's integer value, matching SaveParameters; no range
