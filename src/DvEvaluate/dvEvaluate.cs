@@ -145,39 +145,39 @@ namespace BelnoTor.DvEvaluate
             }
             // Every child whose name starts with "A" becomes one item, in document order;
             // SaveParameters writes them as A0, A1, ….
-            foreach (XmlNode childNodes in xNode.ChildNodes)
+            foreach (XmlNode childNode in xNode.ChildNodes)
             {
-                if (childNodes.Name.StartsWith(Prefix))
+                if (childNode.Name.StartsWith(Prefix))
                 {
                     EvaBase etxt = new EvaBase();
-                    int i = childNodes.Attributes.Count;
+                    int i = childNode.Attributes.Count;
                     for (int j = 0; j < i; j++)
                     {
-                        switch (childNodes.Attributes[j].Name)
+                        switch (childNode.Attributes[j].Name)
                         {
                             case "TlName":
-                                etxt.QtData.ToolName = childNodes.Attributes[j].Value;
+                                etxt.QtData.ToolName = childNode.Attributes[j].Value;
                                 break;
                             case "RstName":
-                                etxt.QtData.ResultName = childNodes.Attributes[j].Value;
+                                etxt.QtData.ResultName = childNode.Attributes[j].Value;
                                 break;
                             case "InstTxt":
-                                etxt.QtData.InstanceTxt = childNodes.Attributes[j].Value;
+                                etxt.QtData.InstanceTxt = childNode.Attributes[j].Value;
                                 break;
                             case "Value":
-                                etxt.QtData.Value = childNodes.Attributes[j].Value;
+                                etxt.QtData.Value = childNode.Attributes[j].Value;
                                 break;
                             case "eOpt":
-                                etxt.eOpt = (EvaOpt)Convert.ToInt32(childNodes.Attributes[j].Value);
+                                etxt.eOpt = (EvaOpt)Convert.ToInt32(childNode.Attributes[j].Value);
                                 break;
                             case "MaxLimit":
-                                etxt.MaxLimit = Convert.ToSingle(childNodes.Attributes[j].Value);
+                                etxt.MaxLimit = Convert.ToSingle(childNode.Attributes[j].Value);
                                 break;
                             case "MinLimit":
-                                etxt.MinLimit = Convert.ToSingle(childNodes.Attributes[j].Value);
+                                etxt.MinLimit = Convert.ToSingle(childNode.Attributes[j].Value);
                                 break;
                             case "ToolDesp":
-                                etxt.ToolDesc = childNodes.Attributes[j].Value;
+                                etxt.ToolDesc = childNode.Attributes[j].Value;
                                 break;
                             default:
                                 break;

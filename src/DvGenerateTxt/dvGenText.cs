@@ -139,8 +139,8 @@ namespace BelnoTor.DvGenerateTxt
                     }
                     break;
                 case QuoteType.RdStdRBase:
-                    var rArr = sd.QtData.ValueObj(toolInst) as RdBase;
-                    if (rArr?.Clone() is RdBase rBase)
+                    var record = sd.QtData.ValueObj(toolInst) as RdBase;
+                    if (record?.Clone() is RdBase rBase)
                     {
                         sd.Value = rBase.ToString();
                         if (sd.IsUseRate)
