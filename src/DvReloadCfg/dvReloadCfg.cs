@@ -59,7 +59,7 @@ namespace BelnoTor.DvReloadCfg
             this.ToolPty.ToolState = false;
 
             // A null or empty name is still written to the results but sends no reload request.
-            this.cfgName = (string)InImage.ValueS(toolInst);
+            this.cfgName = InImage.ValueS(toolInst);
 
             SetResultData(PropertyNames[1], this.cfgName);
             if (!string.IsNullOrEmpty(cfgName))
