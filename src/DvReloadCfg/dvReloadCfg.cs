@@ -94,11 +94,11 @@ namespace BelnoTor.DvReloadCfg
         public override void LoadParameters(System.Xml.XmlNode xNode)
         {
             int nodeCount = xNode.Attributes.Count;
-            string toolName;
+            string attrName;
             for (int i = 0; i < nodeCount; i++)
             {
-                toolName = xNode.Attributes[i].Name;
-                switch (toolName)
+                attrName = xNode.Attributes[i].Name;
+                switch (attrName)
                 {
                     // Unknown attributes are ignored, and a missing attribute leaves that InImage
                     // field unchanged.
@@ -121,11 +121,11 @@ namespace BelnoTor.DvReloadCfg
         {
             if (this.toolInst.ContainsKey(sltName))
             {
-                dvReloadCfg clone = toolInst[sltName] as dvReloadCfg;
-                if (clone != null)
+                dvReloadCfg source = toolInst[sltName] as dvReloadCfg;
+                if (source != null)
                 {
                     // Uses a clone so the copy and the source do not share one input link.
-                    this.InImage = clone.InImage.Clone();
+                    this.InImage = source.InImage.Clone();
                 }
             }
             InitializeResultData();
