@@ -140,7 +140,7 @@ namespace BelnoTor.DvSaveTxt
             if (cbxEva.SelectedItem == null) { return; }
             // Each row of the evaluation tool becomes an entry recording the value the row
             // judges, titled with the row's description.
-            foreach (EvaBase eva in dvTool.GenListByTask(cbxEva.SelectedItem.ToString()))
+            foreach (EvaBase eva in dvTool.GenListByEva(cbxEva.SelectedItem.ToString()))
             {
                 int i = dvTool.VarCnt;
                 dvTool.AddDictItem(i);

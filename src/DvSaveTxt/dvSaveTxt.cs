@@ -96,7 +96,7 @@ namespace BelnoTor.DvSaveTxt
         /// <summary>
         /// 生成判定列表
         /// </summary>
-        public List<EvaBase> GenListByTask(string evaName)
+        public List<EvaBase> GenListByEva(string evaName)
         {
             PropertyQuote qt = new PropertyQuote(evaName);
             List<EvaBase> lis = new List<EvaBase>(); //返回列表
