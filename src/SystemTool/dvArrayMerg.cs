@@ -92,7 +92,7 @@ namespace BelnoTor.SystemTool
         private bool MergeData()
         {
             DictAry.Clear();
-            bool IsK = false;
+            bool isMerged = false;
             float[] Aary1 ;
             float[] Aary2;
             switch (QType)
@@ -102,8 +102,8 @@ namespace BelnoTor.SystemTool
                   Aary2 = this.PtyAry2.ValueObj(toolInst) as float[];
                     // Both sources must be float arrays of equal length; otherwise the step fails
                     // and DictAry stays empty. The angle of each entry is 0 in this mode.
-                    IsK = Aary1 != null&&Aary2 != null&&Aary2.Length == Aary1.Length;
-                    if (IsK)
+                    isMerged = Aary1 != null&&Aary2 != null&&Aary2.Length == Aary1.Length;
+                    if (isMerged)
                     {
                         for (int i = 0; i < Aary2.Length; i++)
                         {
@@ -118,8 +118,8 @@ namespace BelnoTor.SystemTool
 
                     // The first source holds points and the second holds one angle per point; the
                     // lengths must match for the merge to succeed.
-                    IsK = (BAry1 != null) && Aary2 != null && Aary2.Length == BAry1.Length;
-                    if (IsK)
+                    isMerged = (BAry1 != null) && Aary2 != null && Aary2.Length == BAry1.Length;
+                    if (isMerged)
                     {
                         for (int i = 0; i < Aary2.Length  ; i++)
                         {
@@ -131,7 +131,7 @@ namespace BelnoTor.SystemTool
 
             }
       
-            return IsK;
+            return isMerged;
         }
       
         //释放资源
@@ -185,15 +185,15 @@ namespace BelnoTor.SystemTool
                 // In pairing mode only the first linked property is read, and it must hold a List
                 // of RdBase; any other type or null fails the step and leaves the previous DictAry
                 // and count in place.
-                List<RdBase> etmptn = PtyAry1.ValueObj(toolInst) as List<RdBase>;
-                ToolPty.ToolState =etmptn!=null;
+                List<RdBase> points = PtyAry1.ValueObj(toolInst) as List<RdBase>;
+                ToolPty.ToolState =points!=null;
                 if (ToolPty.ToolState)
                 {
 
                     // Points are taken in consecutive pairs (0,1), (2,3) and so on; with an odd
                     // count the last point has no partner and is dropped. For example, 5 points
                     // give K = 2 midpoints.
-                    int K = etmptn.Count/2;
+                    int K = points.Count/2;
                     DetectionNumber = K;
                     SetResultDataIni();
                     DictAry.Clear();
@@ -201,12 +201,12 @@ namespace BelnoTor.SystemTool
                     for (int i = 0; i < K; i++)
                     {
                         // Midpoint of the pair: points (2,4) and (6,8) give (4,6).
-                        float x = (etmptn[i*2].X+ etmptn[i*2 + 1].X) / 2;
-                        float y = (etmptn[i*2].Y+ etmptn[i*2 + 1].Y) / 2;
+                        float x = (points[i*2].X+ points[i*2 + 1].X) / 2;
+                        float y = (points[i*2].Y+ points[i*2 + 1].Y) / 2;
                         // Angle in degrees of the vector from the first to the second point of
                         // each pair, in the range -180 to 180 via Atan2. For points (0,0) and
                         // (1,1) it gives 45; a pair with identical points gives 0.
-                        float deg =(float)(Math.Atan2(etmptn[i*2 + 1].Y- etmptn[i*2].Y, etmptn[i*2+1].X- etmptn[i*2].X )*180 / Math.PI);
+                        float deg =(float)(Math.Atan2(points[i*2 + 1].Y- points[i*2].Y, points[i*2+1].X- points[i*2].X )*180 / Math.PI);
                         DictAry.Add(new RdBase(i, x, y, deg));
                         SetResultData(PropertyRst.数据数组XYR.ToString(), i, new PointF3(x, y, deg));
                         SetResultData(PropertyRst.数据数组X.ToString(), i,x);
