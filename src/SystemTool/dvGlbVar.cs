@@ -147,7 +147,7 @@ namespace BelnoTor.SystemTool
                 // The results are republished before the file is written, and both happen only
                 // when the dialog is confirmed with OK.
                 InitializeResultData();
-                OnWriteStatistics();
+                OnWriteVariables();
             }
 
             dlg.Dispose();
@@ -163,7 +163,7 @@ namespace BelnoTor.SystemTool
         {
             // The saved file, if present, replaces DictVar before the results are built from it.
             // When there is no file, the dictionary is left unchanged.
-            LoadStatisticsIni();
+            LoadVariablesIni();
             InitializeResultData();
         }
         #endregion 方法
@@ -390,7 +390,7 @@ namespace BelnoTor.SystemTool
                 }
             }
         }
-        private void OnWriteStatistics()
+        private void OnWriteVariables()
         {
             // File.CreateText replaces any earlier file with the whole dictionary.
             using (StreamWriter sw = File.CreateText(LocalPath))
@@ -399,7 +399,7 @@ namespace BelnoTor.SystemTool
                 sw.Close();
             }
         }
-        private void LoadStatisticsIni()
+        private void LoadVariablesIni()
         {
             string localPath = LocalPath;
             if (!File.Exists(localPath))
