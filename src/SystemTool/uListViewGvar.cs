@@ -26,23 +26,23 @@ namespace BelnoTor.SystemTool
         /// </summary>
         public override void AddListSubItems(int i, object obj)
         {
-            GvarBase base2 = (GvarBase) obj;
-            base.Items[i].SubItems.Add(base2.Name);
-            base.Items[i].SubItems.Add(base2.Text.ToString());
-            base.Items[i].SubItems.Add(base2.Describe);
+            GvarBase gvar = (GvarBase) obj;
+            base.Items[i].SubItems.Add(gvar.Name);
+            base.Items[i].SubItems.Add(gvar.Text.ToString());
+            base.Items[i].SubItems.Add(gvar.Describe);
         }
 
         public override void RefreshTextSubItems(int i, object obj)
         {
-            GvarBase base2 = (GvarBase) obj;
+            GvarBase gvar = (GvarBase) obj;
             // Rows are refreshed only while index i is within TxtDict, so an index past its count
             // does nothing.
             if (base.TxtDict.Count > i)
             {
                 base.BeginUpdate();
-                base.Items[i].SubItems[1].Text = base2.Name;
-                base.Items[i].SubItems[2].Text = base2.Text.ToString();
-                base.Items[i].SubItems[3].Text = base2.Describe;
+                base.Items[i].SubItems[1].Text = gvar.Name;
+                base.Items[i].SubItems[2].Text = gvar.Text.ToString();
+                base.Items[i].SubItems[3].Text = gvar.Describe;
                 base.EndUpdate();
             }
         }
