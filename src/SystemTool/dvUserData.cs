@@ -177,9 +177,9 @@ namespace BelnoTor.SystemTool
         public override bool ShowPropertyDlg(string frmText)
         {
             base.FormText = frmText;
-            FrmUserData data = new FrmUserData(this);
-            bool flag = data.ShowDialog() == DialogResult.OK;
-            data.Dispose();
+            FrmUserData dlg = new FrmUserData(this);
+            bool flag = dlg.ShowDialog() == DialogResult.OK;
+            dlg.Dispose();
             return flag;
         }
 
