@@ -168,25 +168,25 @@ namespace BelnoTor.DvTxtAnalysis
             // Only as many pieces as both the split line and the configured block count have are
             // parsed. With DetectionNumber 3 and a line "5,7", blocks 0 and 1 are parsed and block
             // 2 falls to the reset loop below.
-            int ms = Math.Min(AnalysisData.Count, DetectionNumber);
+            int count = Math.Min(AnalysisData.Count, DetectionNumber);
             SetResultData(PropertyRst.接收数据.ToString(), ReceiveStr);
             SetResultData(PropertyRst.数据块个数.ToString(), DetectionNumber);
-            for (int i = 0; i < ms; i++)
+            for (int i = 0; i < count; i++)
             {
                 switch (TxtDict[i].QType)
                 {
                     case QuoteType.字符数字混合:
-                        float i1 = 0;
+                        float fValue = 0;
                         // A failed parse leaves 0, so text that is not a number publishes 0 rather
                         // than stopping the run. Parsing uses the current culture's decimal
                         // separator.
-                        float.TryParse(AnalysisData[i], out i1);
-                        SetResultData(DataBlobName(i), i1);
+                        float.TryParse(AnalysisData[i], out fValue);
+                        SetResultData(DataBlobName(i), fValue);
                         break;
                     case QuoteType.数字:
-                        int i2 = 0;
-                        int.TryParse(AnalysisData[i], out i2);
-                        SetResultData(DataBlobName(i), i2);
+                        int iValue = 0;
+                        int.TryParse(AnalysisData[i], out iValue);
+                        SetResultData(DataBlobName(i), iValue);
                         break;
                     default:
                         SetResultData(DataBlobName(i), AnalysisData[i]);
