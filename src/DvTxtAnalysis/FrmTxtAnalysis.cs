@@ -30,7 +30,7 @@ namespace BelnoTor.DvTxtAnalysis
             lvwContext.SelectedChangedNotify += lvwContext_SelectedIndexChanged;
         }
 
-        private void FrmReceiveTxt_Load(object sender, EventArgs e)
+        private void FrmTxtAnalysis_Load(object sender, EventArgs e)
         {
             Text = dvTool.FormText;
 
@@ -38,7 +38,7 @@ namespace BelnoTor.DvTxtAnalysis
             uQuoteData.yQuote = QuoteType.StringText;
             uQuoteData.toolInst = dvTool.toolInst;
             uQuoteData.RefreshText(dvTool.InStr);
-            uQuoteData.RefreshQuoteValueNotify += OnRefreshQuoteValueNotify1;
+            uQuoteData.RefreshQuoteValueNotify += OnRefreshQuoteDataNotify;
 
             dvTool.InitializeDeviceList(uCbxCameraSelection);
 
@@ -66,7 +66,7 @@ namespace BelnoTor.DvTxtAnalysis
             gpxParam.Enabled = lvwContext.IsNotEmpty;
         }
 
-        private void OnRefreshQuoteValueNotify1(object sender, RefreshQuoteValueChangeArgs e)
+        private void OnRefreshQuoteDataNotify(object sender, RefreshQuoteValueChangeArgs e)
         {
             dvTool.InStr = e.Pty;
         }
@@ -509,7 +509,7 @@ namespace BelnoTor.DvTxtAnalysis
             this.Name = "FrmTxtAnalysis";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "文本解析";
-            this.Load += new System.EventHandler(this.FrmReceiveTxt_Load);
+            this.Load += new System.EventHandler(this.FrmTxtAnalysis_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox3.ResumeLayout(false);
