@@ -65,7 +65,7 @@ namespace BelnoTor.DvReadTxtII
             SetResultData(PropertyNames[1], ReceiveStr);
             SetResultData(PropertyNames[2], false);
             SetResultData(PropertyNames[3], DetectionNumber);
-            InitialValue = 4;
+            InitialValue = (int)PropertyRst.数据块;
             for (int k = InitialValue; k < DetectionNumber + InitialValue; k++)
             {
                 switch (TxtDict[k - InitialValue].QType)

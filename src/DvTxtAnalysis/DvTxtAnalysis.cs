@@ -66,7 +66,7 @@ namespace BelnoTor.DvTxtAnalysis
             SetResultData(PropertyNames[3], DetectionNumber);
             // The first four result names are the fixed PropertyRst entries. Data block i is
             // published at index i + 4, matching the order built in PropertyNames.
-            InitialValue = 4;
+            InitialValue = (int)PropertyRst.数据块;
             for (int i = InitialValue; i < DetectionNumber + InitialValue; i++)
             {
                 switch (TxtDict[i - InitialValue].QType)
