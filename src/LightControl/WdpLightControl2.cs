@@ -26,8 +26,8 @@ namespace BelnoTor.LightControl
         protected enum wdp2CommandEnum : int
         {
             /// <summary>
-            /// Protocol byte values; the Add*Command methods write the same numbers as literals, so
-            /// a change here must also be made there.
+            /// Protocol byte values; AddCommandHeader and the Add*Command methods write these
+            /// members.
             /// </summary>
             标示符 = 0x40,
             设备号 = 0x02,
@@ -328,10 +328,10 @@ namespace BelnoTor.LightControl
             byte length = (byte)(data.Count + 2);
             // Inserts go to index 0, so they appear reversed: final order is 0x40, length, 0x02,
             // 0x00, body.
-            data.Insert(0, (byte)0x00);
-            data.Insert(0, (byte)0x02);
+            data.Insert(0, (byte)wdp2CommandEnum.设备ID);
+            data.Insert(0, (byte)wdp2CommandEnum.设备号);
             data.Insert(0, length);
-            data.Insert(0, (byte)0x40);
+            data.Insert(0, (byte)wdp2CommandEnum.标示符);
         }
 
         protected void AddRecCommand(ref List<byte> data)
@@ -363,14 +363,14 @@ namespace BelnoTor.LightControl
 
         protected void AddLightNumCommand(byte channelID, byte lightNum, ref List<byte> data)
         {
-            data.Add(0x22);
+            data.Add((byte)wdp2CommandEnum.亮度百分比);
             data.Add(channelID);
             data.Add(lightNum);
         }
 
         protected void AddPluseTimeCommand(byte channelID, byte pluseTime, ref List<byte> data)
         {
-            data.Add(0x1A);
+            data.Add((byte)wdp2CommandEnum.发亮时间);
             data.Add(channelID);
             data.Add(pluseTime);
         }
@@ -384,12 +384,12 @@ namespace BelnoTor.LightControl
         }
         protected void AddReadAllParamCommand(ref List<byte> data)
         {
-            data.Add(0x31);
-            data.Add(0xff);
+            data.Add((byte)wdp2CommandEnum.读取参数);
+            data.Add((byte)wdp2CommandEnum.所有通道);
         }
         protected virtual void AddSetTriggerModeCommand(byte channelID, bool triggerMode, ref List<byte> data)
         {
-            data.Add(0x23);
+            data.Add((byte)wdp2CommandEnum.频闪常亮切换);
             // Only the command and mode bytes are sent; channelID is not part of this packet.
             data.Add(triggerMode ? iAllLight : iOnlyLight);
         }
