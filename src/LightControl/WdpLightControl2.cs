@@ -356,9 +356,9 @@ namespace BelnoTor.LightControl
         }
         public void SetAllLightMode(byte channelID, bool allLightMode)
         {
-            var Num = new List<Byte>();
-            this.AddSetTriggerModeCommand(channelID, allLightMode, ref Num);
-            this.SendCommand(Num);
+            var data = new List<Byte>();
+            this.AddSetTriggerModeCommand(channelID, allLightMode, ref data);
+            this.SendCommand(data);
         }
 
         protected void AddLightNumCommand(byte channelID, byte lightNum, ref List<byte> data)
