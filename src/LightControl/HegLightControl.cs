@@ -486,7 +486,7 @@ namespace BelnoTor.LightControl
         protected void AddPluseTimeCommand(byte channelID, int pluseTime, ref List<byte> data)
         {
             data.Add((byte)hegCommandEnum.设置通道发光时间);
-            data.Add((byte)(channelID));
+            data.Add(channelID);
             // Convert.ToInt16 throws when pluseTime is above 32767 or below -32768.
             dataHighLow = Int16ToByte(Convert.ToInt16(pluseTime));
             data.Add(dataHighLow[0]);

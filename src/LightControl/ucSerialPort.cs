@@ -215,16 +215,16 @@ namespace BelnoTor.LightControl
             }
             else
             {
-                this.dvTool.RsPortName = Convert.ToString(this.tbxCom.Text.ToUpper());
+                this.dvTool.RsPortName = this.tbxCom.Text.ToUpper();
                 this.dvTool.RsBaudRate = Convert.ToInt32(this.cbxBaudRate.SelectedItem);
                 this.dvTool.RsDataBits = Convert.ToInt32(this.cbxDataBits.SelectedItem);
                 // Stop bits come from the list position, not the text: "One" at index 0 becomes
                 // StopBits.One (1), "Two" at index 1 becomes StopBits.Two (2). Reordering or
                 // adding items in cbxStopBits changes this mapping.
-                this.dvTool.RsStopBits = (StopBits)Convert.ToInt32(this.cbxStopBits.SelectedIndex + 1);
+                this.dvTool.RsStopBits = (StopBits)(this.cbxStopBits.SelectedIndex + 1);
                 // The parity index is cast straight to Parity, so the item order None, Odd, Even
                 // must stay 0, 1, 2.
-                this.dvTool.RsParity = (Parity)Convert.ToInt32(this.cbxParity.SelectedIndex);
+                this.dvTool.RsParity = (Parity)this.cbxParity.SelectedIndex;
                 this.dvTool.RS2OpenPort();
             }
         }
