@@ -239,7 +239,7 @@ namespace BelnoTor.LightControl
                 this.nmcReceivedByteThreshold.Enabled = this.dvTool.vEndType == ReceiveEndType.定长;
                 // The first enum member resets the threshold to 1 byte, whatever the spinner
                 // shows.
-                if ((int)this.dvTool.vEndType == 0)
+                if (this.dvTool.vEndType == ReceiveEndType.依据回车符)
                 {
                     this.dvTool.SetReceivedBytesThreshold(1);
                 }
