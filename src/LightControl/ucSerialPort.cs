@@ -158,8 +158,7 @@ namespace BelnoTor.LightControl
             {
                 string str = "";
                 bool flag;
-                Type type = rcvData.GetType();
-                switch (type.Name)
+                switch (rcvData.GetType().Name)
                 {
                     case "Byte[]":
                     {
